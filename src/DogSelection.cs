@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using UnityStandardAssets.ImageEffects;
 using SWS;
 
@@ -1079,23 +1078,23 @@ public class DogSelection
 		switch (i)
 		{
 			case 1:
-				if (PlayerPrefs.GetInt("TotalScore") >= 50) { PlayerPrefs.SetInt("RaceBet", 50); PlayButton.SetActive(true); }
+				if (PlayerPrefs.GetInt("TotalCoins") >= 50) { PlayerPrefs.SetInt("RaceBet", 50); PlayButton.SetActive(true); }
 				else { PlayButton.SetActive(false); MainCamera.GetComponent<Blur>().enabled = true; Betpopup.SetActive(true); }
 				break;
 			case 2:
-				if (PlayerPrefs.GetInt("TotalScore") >= 100) { PlayerPrefs.SetInt("RaceBet", 100); PlayButton.SetActive(true); }
+				if (PlayerPrefs.GetInt("TotalCoins") >= 100) { PlayerPrefs.SetInt("RaceBet", 100); PlayButton.SetActive(true); }
 				else { PlayButton.SetActive(false); MainCamera.GetComponent<Blur>().enabled = true; Betpopup.SetActive(true); }
 				break;
 			case 3:
-				if (PlayerPrefs.GetInt("TotalScore") >= 250) { PlayerPrefs.SetInt("RaceBet", 250); PlayButton.SetActive(true); }
+				if (PlayerPrefs.GetInt("TotalCoins") >= 250) { PlayerPrefs.SetInt("RaceBet", 250); PlayButton.SetActive(true); }
 				else { PlayButton.SetActive(false); MainCamera.GetComponent<Blur>().enabled = true; Betpopup.SetActive(true); }
 				break;
 			case 4:
-				if (PlayerPrefs.GetInt("TotalScore") >= 500) { PlayerPrefs.SetInt("RaceBet", 500); PlayButton.SetActive(true); }
+				if (PlayerPrefs.GetInt("TotalCoins") >= 500) { PlayerPrefs.SetInt("RaceBet", 500); PlayButton.SetActive(true); }
 				else { PlayButton.SetActive(false); MainCamera.GetComponent<Blur>().enabled = true; Betpopup.SetActive(true); }
 				break;
 			case 5:
-				if (PlayerPrefs.GetInt("TotalScore") >= 1000) { PlayerPrefs.SetInt("RaceBet", 1000); PlayButton.SetActive(true); }
+				if (PlayerPrefs.GetInt("TotalCoins") >= 1000) { PlayerPrefs.SetInt("RaceBet", 1000); PlayButton.SetActive(true); }
 				else { PlayButton.SetActive(false); MainCamera.GetComponent<Blur>().enabled = true; Betpopup.SetActive(true); }
 				break;
 

@@ -236,7 +236,7 @@ public class HitHurdle : MonoBehaviour {
 			Invoke ("ResetDogHitted", 3f);
 
 		}
-		if(collidedDog.gameObject.tag=="PlayerCycleDog " && this.gameObject.name !="pCube43"){
+		if(collidedDog.gameObject.tag=="PlayerCycleDog" && this.gameObject.name !="pCube43"){
 			rb.AddRelativeForce (Vector3.forward * force);
 			if (rand == 4) {
 				this.gameObject.transform.Rotate (new Vector3(5f,10f,20f));

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 using UnityStandardAssets.ImageEffects;
 
 public class MainMenuScript : MonoBehaviour

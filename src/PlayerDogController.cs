@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
-using DG.Tweening;
 using SpeederRunGame;
 
 public class PlayerDogController : MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using SWS;
 using UnityEngine.SceneManagement;
-using PathologicalGames;
 
 public class RabbitScript : MonoBehaviour
 {
