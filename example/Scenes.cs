@@ -14,7 +14,7 @@ public static partial class Scenes
 	{
 		Host.RegisterScene(0, "MainMenu", MainMenu);
 		Host.RegisterScene(1, "DogSelection", DogSelection);
-		Host.RegisterScene(2, "GameplayRacing", () => { });
+		Host.RegisterScene(2, "GameplayRacing", Racing);
 		Host.RegisterScene(3, "GameplayHunting", () => { });
 		Host.RegisterScene(4, "GameplayHuntingRace", () => { });
 	}
