@@ -12,11 +12,12 @@ public static partial class Scenes
 {
 	// The track runs along +z; the player's lane is x = 0 and the opponents' lanes lie beside it.
 	const float PointGap = 12f;
-	static readonly float[] Lanes = { -2f, 2f, -4f, 4f };
+	static readonly float[] Lanes = { -1.2f, 1.2f, -2.4f, 2.4f };
 
 	// Parts that the scripts of one scene share.
 	class Round
 	{
+		public int scene;
 		public GameObject ui, rig, bunny, finishCanvas, arrow;
 		public PlayerDogController player;
 		public AIDogsRunning[] ai = new AIDogsRunning[4];
@@ -32,22 +33,27 @@ public static partial class Scenes
 		return b;
 	}
 
-	static void Racing()
+	static void Racing() => Gameplay(2);
+	static void Hunting() => Gameplay(3);
+	static void HuntingRace() => Gameplay(4);
+
+	// Sets the named fields of a script from an object's like-named properties, as the inspector does.
+	static void Wire(MonoBehaviour script, object values)
 	{
-		var round = new Round();
-		var dogs = Make("ActiveAIDogs").AddComponent<ActiveAIDogs>();
-		var race = Make("RacingGameplayController").AddComponent<RacingGameplayController>();
-		Gameplay(round, race, null, "VR_Canvas");
-		dogs.AIDog1 = new[] { round.ai[0].gameObject };
-		dogs.AIDog2 = new[] { round.ai[1].gameObject };
-		dogs.AIDog3 = new[] { round.ai[2].gameObject };
-		dogs.AIDog4 = new[] { round.ai[3].gameObject };
+		foreach (var p in values.GetType().GetProperties())
+			script.GetType().GetField(p.Name)?.SetValue(script, p.GetValue(values));
 	}
 
-	// What both controllers find or use; one of race and hunt is set.
-	static void Gameplay(Round round, RacingGameplayController race, HuntingGameplayController hunt, string canvasName)
+	// The scene's controller, RacingGameplayController in scene 2 and HuntingGameplayController in
+	// scenes 3 and 4, with what it finds or uses.
+	static void Gameplay(int scene)
 	{
-		var ui = round.ui = Make(canvasName);
+		var round = new Round { scene = scene };
+		var dogs = Make("ActiveAIDogs").AddComponent<ActiveAIDogs>();
+		var race = scene == 2 ? Make("RacingGameplayController").AddComponent<RacingGameplayController>() : null;
+		var hunt = scene == 2 ? null : Make(scene == 3 ? "HuntingGameplayController" : "HuntingRaceGameplayController").AddComponent<HuntingGameplayController>();
+		MonoBehaviour controller = race != null ? race : hunt;
+		var ui = round.ui = Make(scene == 3 ? "VR_CanvasHunting" : "VR_Canvas");
 		var hud = Make("HUD");
 		Add<Text>("Timer", hud).tag = "Timer";
 		Add<Text>("LevelScore", hud).tag = "LevelScore";
@@ -55,10 +61,12 @@ public static partial class Scenes
 		Add<Text>("CountDownRestart", hud);
 		Make("PopUpCanvas", hud);
 		foreach (var (tag, texts) in new[] { ("QuickWin", "reward coins score totalCoins totalScore"), ("QuickLoss", "coins score totalCoins totalScore"),
-			("BetWin", "bet reward coins score totalCoins totalScore"), ("BetLoss", "bet coins score totalCoins totalScore") })
+			("BetWin", "bet reward coins score totalCoins totalScore"), ("BetLoss", "bet coins score totalCoins totalScore"),
+			("QuickWellPlayed", "reward coins score totalCoins totalScore"), ("BetWellPlayed", "bet reward coins score totalCoins totalScore"),
+			("QuickBunnyHunting", ""), ("BetBunnyHunting", ""), ("QuickRaceComplete", ""), ("BetRaceComplete", "") }.Take(scene == 4 ? 10 : 4))
 		{
 			var panel = Make(tag + "Panel", hud, tag);
-			foreach (var name in texts.Split(' ')) Add<Text>(name, panel);
+			foreach (var name in texts.Split(' ', System.StringSplitOptions.RemoveEmptyEntries)) Add<Text>(name, panel);
 		}
 		var camera = Make("MainCamera", null, "MainCamera");
 		camera.AddComponent<Camera>();
@@ -66,6 +74,7 @@ public static partial class Scenes
 		var follow = camera.AddComponent<SmoothFollow>();
 		Make("CountDown", hud, "CountDown");
 		Make("DogsDemoCamera", null, "DogsDemo").AddComponent<Camera>();
+		Make("CraneCamera", null, "CraneCamera").AddComponent<Camera>();
 		Make("RaceCabin", null, "RaceCabin").AddComponent<Animator>();
 		var particle = Host.Prefab(Make("Particle"));
 
@@ -75,6 +84,7 @@ public static partial class Scenes
 		var setting = G("settingpanel", false);
 		Settings(setting, out var sound, out var music, out var simple, out var good, out var fantastic, out var autoAttack, out var manualAttack, out var sensitivity);
 		var booster = Add<Slider>("Booster", hud);
+		booster.value = 1f;
 		var boostBtn = Add<Button>("BoostButton", hud);
 		var resumeL = Add<Text>("ResumeDelayText_L", hud, false).gameObject;
 		var resumeR = Add<Text>("ResumeDelayText_R", hud, false).gameObject;
@@ -95,29 +105,32 @@ public static partial class Scenes
 
 		Track(round, race, hunt, particle, camera, follow, ui, hud, boostPopup, comboPopup, bunnyHuntedPopup, speedParticle);
 		Course(round, race, hunt);
+		dogs.AIDog1 = new[] { round.ai[0].gameObject };
+		dogs.AIDog2 = new[] { round.ai[1].gameObject };
+		dogs.AIDog3 = new[] { round.ai[2].gameObject };
+		dogs.AIDog4 = new[] { round.ai[3].gameObject };
 
-		if (race != null)
+		var start = new[] { round.rig.transform.parent.gameObject };
+		Wire(controller, new
 		{
-			race.playerController = new[] { round.player };
-			race.StartPoints = new[] { round.rig.transform.parent.gameObject };
-			race.pausepanel = pause; race.quitpanel = quit; race.settingpanel = setting;
-			race.ResumeDelayText_L = resumeL; race.ResumeDelayText_R = resumeR;
-			race.ButtonPressSound = Sound("ButtonPressSound"); race.ToggleSound = Sound("ToggleSound"); race.SliderSound = Sound("SliderSound");
-			race.BoostSound = Sound("BoostSound"); race.LoseSound = Sound("LoseSound"); race.WinSound = Sound("WinSound");
-			race.CountDownSound = Sound("CountDownSound"); race.ScoreCounterSound = counter; race.BGmusic = bgMusic;
-			race.BoostPopup = boostPopup; race.ComboPopup = comboPopup; race.BunnyHuntedPopup = bunnyHuntedPopup; race.speedParticle = speedParticle;
-			race.walkButton = G("walkButton");
-			race.TiltNormal = G("TiltNormal"); race.TouchNormal = G("TouchNormal"); race.TiltSelected = G("TiltSelected"); race.TouchSelected = G("TouchSelected");
-			race.GamepadNormal = G("GamepadNormal"); race.GamepadSelected = G("GamepadSelected"); race.GamepadController = gamepad.gameObject;
-			race.SettingPanalShowTarget = targets[0]; race.SettingPanalHideTarget = targets[1]; race.PausePanalShowTarget = targets[2];
-			race.PausePanalHideTarget = targets[3]; race.QuitPanalShowTarget = targets[4]; race.QuitPanalHideTarget = targets[5];
-			race.senstivity = sensitivity; race.Booster = booster; race.boostBtn = boostBtn;
-			race.simple = simple; race.good = good; race.fantastic = fantastic; race.gamesound = sound; race.bgmusic = music;
-			race.AutoAttack = autoAttack; race.ManualAttack = manualAttack;
-			sound.onValueChanged.AddListener(on => race.gameSoundToggle());
-			music.onValueChanged.AddListener(on => race.bgmusicToggle());
-			sensitivity.onValueChanged.AddListener(v => race.ChangeSenstivity());
-		}
+			playerController = new[] { round.player },
+			StartPoints = scene == 3 ? null : start, HuntingStartPoint = scene == 3 ? start : null,
+			HuntingWaypoints = new[] { Make("HuntingWaypoints0", null, null, false) }, HuntingRaceWaypoints = new[] { Make("HuntingRaceWaypoints0", null, null, false) },
+			pausepanel = pause, quitpanel = quit, settingpanel = setting, ResumeDelayText_L = resumeL, ResumeDelayText_R = resumeR,
+			ButtonPressSound = Sound("ButtonPressSound"), ToggleSound = Sound("ToggleSound"), SliderSound = Sound("SliderSound"),
+			BoostSound = Sound("BoostSound"), LoseSound = Sound("LoseSound"), WinSound = Sound("WinSound"),
+			CountDownSound = Sound("CountDownSound"), ScoreCounterSound = counter, BGmusic = bgMusic,
+			BoostPopup = boostPopup, ComboPopup = comboPopup, BunnyHuntedPopup = bunnyHuntedPopup, speedParticle = speedParticle,
+			walkButton = G("walkButton"), TiltNormal = G("TiltNormal"), TouchNormal = G("TouchNormal"), TiltSelected = G("TiltSelected"),
+			TouchSelected = G("TouchSelected"), GamepadNormal = G("GamepadNormal"), GamepadSelected = G("GamepadSelected"), GamepadController = gamepad.gameObject,
+			SettingPanalShowTarget = targets[0], SettingPanalHideTarget = targets[1], PausePanalShowTarget = targets[2],
+			PausePanalHideTarget = targets[3], QuitPanalShowTarget = targets[4], QuitPanalHideTarget = targets[5],
+			senstivity = sensitivity, Booster = booster, boostBtn = boostBtn, autoattackbtn = Add<Button>("AttackButton", hud, false),
+			simple, good, fantastic, gamesound = sound, bgmusic = music, AutoAttack = autoAttack, ManualAttack = manualAttack,
+		});
+		sound.onValueChanged.AddListener(on => controller.SendMessage("gameSoundToggle"));
+		music.onValueChanged.AddListener(on => controller.SendMessage("bgmusicToggle"));
+		sensitivity.onValueChanged.AddListener(v => controller.SendMessage("ChangeSenstivity"));
 	}
 
 	// The start point with the player's rig, the opponents, the rabbit, the distance points, the
@@ -129,20 +142,21 @@ public static partial class Scenes
 		var hitSound = Sound("HitSound");
 		var pickupSound = Sound("PickupSound");
 
-		// The rabbit runs ahead of the dogs; each opponent chases a point beside it.
-		var bunny = round.bunny = Make("bunny", null, "Enemy");
+		// The rabbit rides the bunny's spline ahead of the dogs; each opponent chases a point beside it,
+		// and the player's dog measures its distance to the bunny.
+		var bunny = round.bunny = Make("bunny");
 		bunny.transform.position = new Vector3(0f, 0f, 4f);
-		var rabbit = bunny.AddComponent<RabbitScript>();
+		var body = Make("Rabbit", bunny, "Enemy");
+		var rabbit = body.AddComponent<RabbitScript>();
 		rabbit.rabbitSpline = bunny.AddComponent<splineMove>();
-		var rabbitCol = bunny.AddComponent<CapsuleCollider>();
+		var rabbitCol = body.AddComponent<CapsuleCollider>();
 		rabbitCol.radius = 0.15f;
 		rabbitCol.height = 0.5f;
 		rabbitCol.isTrigger = true;
-		rabbit.RabitAnim1 = Make("RabbitIdle", bunny).AddComponent<Animator>();
-		rabbit.RabitAnim2 = Make("RabbitRun", bunny).AddComponent<Animator>();
+		rabbit.RabitAnim1 = Make("RabbitIdle", body).AddComponent<Animator>();
+		rabbit.RabitAnim2 = Make("RabbitRun", body).AddComponent<Animator>();
 		rabbit.RabitAnim2.enabled = false;
-		var body = Make("RabbitBody", rabbit.RabitAnim2.gameObject).AddComponent<SkinnedMeshRenderer>();
-		body.enabled = false;
+		Make("RabbitSkin", rabbit.RabitAnim2.gameObject).AddComponent<SkinnedMeshRenderer>().enabled = false;
 		rabbit.rabbitTarget = Make("RabbitTarget", bunny);
 		rabbit.DroppingRabbit = Make("DroppingRabbit");
 		rabbit.can = Make("RabbitCan");
@@ -156,6 +170,7 @@ public static partial class Scenes
 		Make("ParticleHolder", rig, "Particle");
 		int n = 7;
 		player.dogs = Many("PlayerDog", n, rig, false);
+		foreach (var dog in player.dogs) dog.tag = "Player";
 		player.SimpleDogs = new GameObject[n]; player.CycleDogs = new GameObject[n];
 		player.SimpleDogAnim = new Animator[n]; player.CycleDogAnim = new Animator[n];
 		player.AutoForce = new BoxCollider[n]; player.AutoForceCycle = new BoxCollider[n];
@@ -175,7 +190,7 @@ public static partial class Scenes
 			foreach (var (model, cycleModel) in new[] { (simple, false), (cycle, true) })
 			{
 				var attack = Make("PlayerDogAttack", model, "PlayerDogAttack").AddComponent<CapsuleCollider>();
-				attack.center = new Vector3(0f, 0f, 1f);
+				attack.center = new Vector3(0f, 0f, 1.5f);
 				attack.isTrigger = true;
 				attack.enabled = false;
 				var force = Box(Make("AutoForce", model, "AddAutoForce"), new Vector3(1f, 1f, 2f), true, false);
@@ -221,7 +236,7 @@ public static partial class Scenes
 		turns.playerDog = rig;
 
 		// Distance points every PointGap along the track, each counting the dogs that pass.
-		var distance = Make("DistancePoints0");
+		var distance = Make("DistancePoints0", null, null, false);
 		round.distancePoints = Enumerable.Range(1, 12).Select(i =>
 		{
 			var point = Make("DistancePoint" + i, distance);
@@ -249,6 +264,7 @@ public static partial class Scenes
 			dog.CycleDogAnim = dog.CycleAIDog.AddComponent<Animator>();
 			var attack = Make("AIDog" + k + "Attack", ai, "AIDog" + k + "Attack").AddComponent<CapsuleCollider>();
 			attack.center = new Vector3(0f, 0f, 1f);
+			attack.radius = 1f;
 			attack.isTrigger = true;
 			dog.dog = Make("AIParticle", ai, "AIDog" + k + "Particle");
 			var bump = Make("Dog" + k + "Hitted", ai);
@@ -266,14 +282,17 @@ public static partial class Scenes
 			dog.RabbitTarget.transform.position = new Vector3(Lanes[a], 0f, bunny.transform.position.z);
 			dog.temp = Make("AI" + k + "Temp", bunny);
 			dog.temp.transform.position = dog.RabbitTarget.transform.position;
-			dog.rabbit = bunny;
+			dog.rabbit = body;
 			dog.RaceStartPoint = Make("AI" + k + "StartPoint");
 			dog.RaceStartPoint.transform.position = ai.transform.position;
 			dog.jumpSound = jumpSound;
 			dog.particle = particle;
 			dog.distanceMeter = Add<Slider>("AI" + k + "Meter", hud);
 			dog.distancepoints = round.distancePoints;
-			ai.AddComponent<NavMeshScript>().Target = dog.RabbitTarget.transform;
+			// In the hunt the opponents chase the rabbit; in the races they run for the line.
+			var goal = Make("AI" + k + "Goal");
+			goal.transform.position = new Vector3(Lanes[a], 0f, 200f);
+			ai.AddComponent<NavMeshScript>().Target = round.scene == 3 ? dog.RabbitTarget.transform : goal.transform;
 		}
 		rabbit.enemy1 = new[] { round.ai[0].gameObject };
 		rabbit.enemy2 = new[] { round.ai[1].gameObject };
@@ -289,7 +308,7 @@ public static partial class Scenes
 		var pickupSound = Sound("PickupSound");
 		var coinParticle = Host.Prefab(Make("CoinParticle"));
 		round.finishCanvas = Make("Canvas");
-		var winPoints = new[] { 5, 8, 10, 12 }.Select(p =>
+		var winPoints = (round.scene == 3 ? new int[0] : new[] { 5, 8, 10, 12 }).Select(p =>
 		{
 			var point = Make("WinPoint" + p, null, null, false);
 			point.transform.position = new Vector3(0f, 0f, p * PointGap - 0.5f);
@@ -307,7 +326,7 @@ public static partial class Scenes
 			finish.AddComponent<CanvasScript>();
 			return point;
 		}).ToArray();
-		var destroyer = Make("SpawnerDestroy");
+		var destroyer = Make("SpawnerDestroy", null, null, round.scene != 3);
 		destroyer.transform.position = new Vector3(0f, 0f, 4 * PointGap);
 		Box(destroyer, new Vector3(20f, 4f, 0.5f));
 		destroyer.AddComponent<RaceWinController>();
@@ -338,7 +357,9 @@ public static partial class Scenes
 		var coins = new[] { Bone("Coin", "coin"), Bone("SmallBone", "smallbone") };
 		var pickups = new[] { Booster("SpeedBooster", "speedbooster"), Booster("Cycle", "cycle") };
 
-		var hurdle = Make("Hurdle");
+		// A hurdle with its jump triggers beside it, outside the hurdle's own rigidbody.
+		var hurdleSet = Make("HurdleSet");
+		var hurdle = Make("Hurdle", hurdleSet);
 		var hit = hurdle.AddComponent<HitHurdle>();
 		hit.HitHurdleSound = Sound("HitHurdleSound");
 		hit.PlayerHitHurdleSound = Sound("PlayerHitHurdleSound");
@@ -346,28 +367,29 @@ public static partial class Scenes
 		var hurdleCol = hurdle.AddComponent<CapsuleCollider>();
 		hurdleCol.isTrigger = true;
 		hurdleCol.radius = 0.4f;
-		var perfect = Make("PerfectJump", hurdle);
+		var perfect = Make("PerfectJump", hurdleSet);
 		perfect.transform.localPosition = new Vector3(0f, 0f, 1.5f);
 		Box(perfect, new Vector3(1f, 1f, 0.5f));
 		var jump = perfect.AddComponent<PlayerDogPerfectJump>();
 		jump.PerfectPopup = Host.Prefab(Make("PerfectPopup"));
 		jump.PerfectSound = Sound("PerfectSound");
 		perfect.AddComponent<AIDogsJumpIndicator>();
-		var indicator = Make("JumpIndicator", hurdle);
+		var indicator = Make("JumpIndicator", hurdleSet);
 		indicator.transform.localPosition = new Vector3(0f, 0f, -1.5f);
 		Box(indicator, new Vector3(1f, 1f, 0.5f));
 		var mover = indicator.AddComponent<AIDogsJumpIndicator>();
-		mover.point1 = Make("Point1", hurdle);
+		mover.point1 = Make("Point1", hurdleSet);
 		mover.point1.transform.localPosition = new Vector3(-3f, 0f, -1.5f);
-		mover.point2 = Make("Point2", hurdle);
+		mover.point2 = Make("Point2", hurdleSet);
 		mover.point2.transform.localPosition = new Vector3(3f, 0f, -1.5f);
-		Host.Prefab(hurdle);
+		Host.Prefab(hurdleSet);
 
 		// A spline carries each spawner ahead of the dogs; five lanes each.
-		splineMove Spline(string name, string tag = null)
+		// Each spline starts far enough behind to pass the dogs just before its first drop.
+		splineMove Spline(string name, float z, string tag = null)
 		{
 			var spline = Make(name, null, tag).AddComponent<splineMove>();
-			spline.transform.position = new Vector3(0f, 0f, 10f);
+			spline.transform.position = new Vector3(0f, 0f, z);
 			return spline;
 		}
 		ActiveSpawner Lanes5(splineMove spline, string name, System.Func<GameObject, MonoBehaviour> script, string tag)
@@ -376,7 +398,7 @@ public static partial class Scenes
 			GameObject Lane(int i, GameObject parent, bool spawner)
 			{
 				var lane = Make(name + (spawner ? "Lane" : "Backup") + i, parent, spawner ? tag : null, parent == null);
-				lane.transform.localPosition = new Vector3((i - 2) * 2f, 0f, 0f);
+				lane.transform.localPosition = new Vector3((i - 2) * 1.2f, 0f, 0f);
 				if (!spawner) return lane;
 				Box(lane, new Vector3(0.5f, 0.5f, 0.5f));
 				script(lane);
@@ -387,12 +409,14 @@ public static partial class Scenes
 			active.SpawnerBackups = Enumerable.Range(0, 5).Select(i => Lane(i, active.gameObject, false).transform).ToArray();
 			return active;
 		}
-		var coinSpline = Spline("CoinSpline0");
-		Lanes5(coinSpline, "CoinSpawner", g => { var c = g.AddComponent<CoinSpawner>(); c.itemsToSpawn = coins; return c; }, null);
-		var pickupSpline = Spline("PickupSpline0");
+		bool racing = round.scene == 2;
+		var coinSpline = round.scene == 3 ? null : Spline("CoinSpline0", racing ? -39f : -52f);
+		if (coinSpline != null) Lanes5(coinSpline, "CoinSpawner", g => { var c = g.AddComponent<CoinSpawner>(); c.itemsToSpawn = coins; return c; }, null);
+		var pickupSpline = Spline("PickupSpline0", racing ? -47f : -48f);
 		Lanes5(pickupSpline, "PickUpSpawner", g => { var c = g.AddComponent<PickUpSpawner>(); c.itemsToSpawn = pickups; return c; }, "PickupSpawner");
-		var hurdleSpline = Spline("HurdlesSpline0", "HurdleSpawner");
-		hurdleSpline.gameObject.AddComponent<HurdlesSpawner>().itemsToSpawn = new[] { hurdle };
+		var hurdleSpline = Spline("HurdlesSpline0", racing ? -48f : -40f, "HurdleSpawner");
+		hurdleSpline.transform.position += new Vector3(Lanes[1], 0f, 0f);
+		hurdleSpline.gameObject.AddComponent<HurdlesSpawner>().itemsToSpawn = new[] { hurdleSet };
 		Box(hurdleSpline.gameObject, new Vector3(0.5f, 0.5f, 0.5f));
 
 		var cart = Make("MovingCart");
@@ -401,15 +425,15 @@ public static partial class Scenes
 		cartTarget.transform.position = new Vector3(8f, 0f, 30f);
 		cart.AddComponent<MOveScript>().target = cartTarget;
 		Make("Crowd").AddComponent<LookAt>();
+		Make("RestartScene").AddComponent<PopulationEngine.RestartScene>();
 		Make("Crane", null, "Crane");
 
-		if (race != null)
+		Wire((MonoBehaviour)race ?? hunt, new
 		{
-			race.WinPoint1 = winPoints;
-			race.DistancePoints = new[] { round.distancePoints[0].parent.gameObject };
-			race.CoinSpline = new[] { coinSpline };
-			race.PickupSpline = new[] { pickupSpline };
-			race.HurdlesSpline = new[] { hurdleSpline };
-		}
+			WinPoint1 = winPoints, DistancePoints = new[] { round.distancePoints[0].parent.gameObject },
+			CoinSpline = new[] { coinSpline }, PickupSpline = new[] { pickupSpline }, HurdlesSpline = new[] { hurdleSpline },
+			HuntingRaceCoinSpline = new[] { coinSpline }, HuntingRacePickupSpline = new[] { pickupSpline }, HuntingRaceHurdlesSpline = new[] { hurdleSpline },
+			HuntingPickupSpline = new[] { pickupSpline }, HuntingHurdlesSpline = new[] { hurdleSpline },
+		});
 	}
 }

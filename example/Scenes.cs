@@ -15,8 +15,8 @@ public static partial class Scenes
 		Host.RegisterScene(0, "MainMenu", MainMenu);
 		Host.RegisterScene(1, "DogSelection", DogSelection);
 		Host.RegisterScene(2, "GameplayRacing", Racing);
-		Host.RegisterScene(3, "GameplayHunting", () => { });
-		Host.RegisterScene(4, "GameplayHuntingRace", () => { });
+		Host.RegisterScene(3, "GameplayHunting", Hunting);
+		Host.RegisterScene(4, "GameplayHuntingRace", HuntingRace);
 	}
 
 	// The one helper: an object under a parent, with a tag, active or not.

@@ -93,13 +93,13 @@ namespace UnityEngine
 			for (int i = 0; i < frames && !QuitRequested; i++) Frame();
 		}
 
-		/// <summary>One frame: triggers, Start, Update, movers, invokes and coroutines, LateUpdate, destruction, scene change.</summary>
+		/// <summary>One frame: Start, triggers, Update, movers, invokes and coroutines, LateUpdate, destruction, scene change.</summary>
 		public static void Frame()
 		{
 			frameCount++;
 			Time.Advance();
-			Triggers();
 			foreach (var s in Scripts()) if (!s.started && s.enabled && s.gameObject.activeInHierarchy) { s.started = true; Call(s, "Start", null, false); }
+			Triggers();
 			foreach (var s in Scripts()) if (s.started && s.enabled && s.gameObject.activeInHierarchy) Call(s, "Update", null, false);
 			foreach (var a in Live<AI.NavMeshAgent>()) if (a.enabled) a.Move(Time.deltaTime);
 			foreach (var r in Live<Rigidbody>()) r.Move(Time.deltaTime);
