@@ -68,7 +68,7 @@ public static class Player
 	{
 		GameObject g = Host.FindAny(name);
 		if (g == null) return name + ": not in the scene";
-		var parts = new List<string> { name + ": " + (g.activeInHierarchy ? "active" : "inactive") };
+		var parts = new List<string> { name + ": " + (g.activeInHierarchy ? "active" : "inactive") + " at " + g.transform.position + " facing " + g.transform.eulerAngles.y.ToString("0", CultureInfo.InvariantCulture) };
 		foreach (var c in g.GetComponents<Component>())
 			switch (c)
 			{

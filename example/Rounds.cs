@@ -142,11 +142,10 @@ public static partial class Scenes
 		var hitSound = Sound("HitSound");
 		var pickupSound = Sound("PickupSound");
 
-		// The rabbit rides the bunny's spline ahead of the dogs; each opponent chases a point beside it,
-		// and the player's dog measures its distance to the bunny.
-		var bunny = round.bunny = Make("bunny");
+		// The rabbit rides the bunny's spline ahead of the dogs; each opponent chases a point beside it.
+		var bunny = round.bunny = Make("bunny", null, "Enemy");
 		bunny.transform.position = new Vector3(0f, 0f, 4f);
-		var body = Make("Rabbit", bunny, "Enemy");
+		var body = Make("Rabbit", bunny);
 		var rabbit = body.AddComponent<RabbitScript>();
 		rabbit.rabbitSpline = bunny.AddComponent<splineMove>();
 		var rabbitCol = body.AddComponent<CapsuleCollider>();
@@ -194,7 +193,7 @@ public static partial class Scenes
 				attack.isTrigger = true;
 				attack.enabled = false;
 				var force = Box(Make("AutoForce", model, "AddAutoForce"), new Vector3(1f, 1f, 2f), true, false);
-				var dead = Make("DeadRabbit", model, "Enemy", false);
+				var dead = Make("DeadRabbit", model, null, false);
 				if (cycleModel) { player.attackColliderCycleDog[i] = attack; player.AutoForceCycle[i] = force; player.deadRabbitCycle[i] = dead; }
 				else { player.attackColliderSimpleDog[i] = attack; player.AutoForce[i] = force; player.deadRabbit[i] = dead; }
 			}
@@ -208,7 +207,7 @@ public static partial class Scenes
 		}
 		player.targets = player.dogs.Select(d => d.transform).ToArray();
 		player.VR_Canvas = ui;
-		player.RabbitTarget = bunny;
+		player.RabbitTarget = body;
 		player.RaceStartPoint = Make("RaceStartPoint");
 		player.ComboPopup = comboPopup; player.BoostPopup = boostPopup; player.BunnyHuntedPopup = bunnyHuntedPopup;
 		player.ComboSound = Sound("ComboSound"); player.BoostSound = Sound("BoostSound");
@@ -264,15 +263,15 @@ public static partial class Scenes
 			dog.CycleDogAnim = dog.CycleAIDog.AddComponent<Animator>();
 			var attack = Make("AIDog" + k + "Attack", ai, "AIDog" + k + "Attack").AddComponent<CapsuleCollider>();
 			attack.center = new Vector3(0f, 0f, 1f);
-			attack.radius = 1f;
+			attack.radius = 1.3f;
 			attack.isTrigger = true;
 			dog.dog = Make("AIParticle", ai, "AIDog" + k + "Particle");
 			var bump = Make("Dog" + k + "Hitted", ai);
 			Box(bump, new Vector3(0.6f, 1f, 1.4f));
 			var hitted = (MonoBehaviour)bump.AddComponent(System.Type.GetType("Dog" + k + "Hitted, Assembly-CSharp"));
 			hitted.GetType().GetField("hitsound").SetValue(hitted, hitSounds);
-			dog.deadRabbit = Make("DeadRabbit", ai, "Enemy", false);
-			dog.CycledeadRabbit = Make("CycleDeadRabbit", dog.CycleAIDog, "Enemy", false);
+			dog.deadRabbit = Make("DeadRabbit", ai, null, false);
+			dog.CycledeadRabbit = Make("CycleDeadRabbit", dog.CycleAIDog, null, false);
 			dog.WinActionCamera = Make("WinActionCamera", ai, null, false);
 			dog.WinActionCamera.AddComponent<Camera>();
 			dog.MainCamera = camera;

@@ -234,8 +234,8 @@ namespace UnityEngine
 			{
 				foreach (var child in g.transform.children.ToList()) Kill(child.gameObject);
 				foreach (var c in g.components) c.destroyed = true;
+				g.transform.SetParent(null, true);
 				g.destroyed = true;
-				g.transform.parent?.children.Remove(g.transform);
 			}
 			else if (obj is Transform) Kill(((Transform)obj).gameObject);
 			else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }

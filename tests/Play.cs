@@ -17,6 +17,10 @@ public class Play
 		AdsManager.datePassed = false;
 		Host.Log = (line, error) => (error ? Errors : Logs).Add(line);
 		Random.InitState(7);
+		// A new run starts the game's statics afresh, as a new process would.
+		foreach (var type in typeof(MainMenuScript).Assembly.GetTypes())
+			foreach (var f in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
 		Player.Start();
 	}
 

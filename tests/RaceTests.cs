@@ -16,7 +16,7 @@ public class RaceTests
 	public void FirstDogOverTheLineDecidesThePay(string type, int bet, bool win)
 	{
 		var play = Play.Round(2, type, 500, bet);
-		play.Do(win ? "RacingGameplayController.RunFastPointerDown" : "RacingGameplayController.RunSlowPointerDown", "wait 18.5");
+		play.Do(win ? "RacingGameplayController.RunFastPointerDown" : "wait 0.1", "wait 18.5", win ? "wait 0.1" : "tilt 0 0 -0.5");
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").runNow);
 		Assert.True(Play.Get<UnityEngine.AI.NavMeshAgent>("AI1").enabled);
 		play.Until(() => Play.Int("GameOver") == 1);
