@@ -335,7 +335,7 @@ public class PlayerDogController : MonoBehaviour
                 }
 
 
-                else if (Input.acceleration.z > -0.4f)
+                else if (Input.acceleration.z > -0.4f && PlayerPrefs.GetString("Controller") == "tilt")
                 {
                     if (speedbooster)
                     {
