@@ -330,31 +330,17 @@ public static partial class Scenes
 		Box(destroyer, new Vector3(20f, 4f, 0.5f));
 		destroyer.AddComponent<RaceWinController>();
 
-		GameObject Item(string name, string tag)
+		// A pickup: a spinning trigger whose script, BoneScript or SpeedBoosterController, picks the reward.
+		GameObject Item<T>(string name, string tag) where T : MonoBehaviour
 		{
 			var item = Make(name, null, tag);
 			Box(item, new Vector3(1f, 1f, 1f));
 			item.AddComponent<Rotation>();
+			Wire(item.AddComponent<T>(), new { PickupSound = pickupSound, coinParticle, particle = coinParticle });
 			return Host.Prefab(item);
 		}
-		GameObject Bone(string name, string tag)
-		{
-			var item = Item(name, tag);
-			var bone = item.AddComponent<BoneScript>();
-			bone.PickupSound = pickupSound;
-			bone.coinParticle = coinParticle;
-			return item;
-		}
-		GameObject Booster(string name, string tag)
-		{
-			var item = Item(name, tag);
-			var booster = item.AddComponent<SpeedBoosterController>();
-			booster.PickupSound = pickupSound;
-			booster.particle = coinParticle;
-			return item;
-		}
-		var coins = new[] { Bone("Coin", "coin"), Bone("SmallBone", "smallbone") };
-		var pickups = new[] { Booster("SpeedBooster", "speedbooster"), Booster("Cycle", "cycle") };
+		var coins = new[] { Item<BoneScript>("Coin", "coin"), Item<BoneScript>("SmallBone", "smallbone") };
+		var pickups = new[] { Item<SpeedBoosterController>("SpeedBooster", "speedbooster"), Item<SpeedBoosterController>("Cycle", "cycle") };
 
 		// A hurdle with its jump triggers beside it, outside the hurdle's own rigidbody.
 		var hurdleSet = Make("HurdleSet");

@@ -94,17 +94,7 @@ public static partial class Scenes
 		menu.BetPopup.AddComponent<Animator>();
 		menu.ComingSoonPopup = Make("ComingSoonPopup", canvas, null, false);
 		menu.ComingSoonPopup.AddComponent<Animator>();
-		menu.PlayButton = Make("PlayButton", canvas, null, false);
-		menu.RacingModule = Make("RacingModule", canvas, null, false);
-		menu.HuntingModule = Make("HuntingModule", canvas, null, false);
-		menu.HuntingRaceModule = Make("HuntingRaceModule", canvas, null, false);
-		menu.DefaultImage = Make("DefaultImage", canvas);
-		menu.RacingImage = Make("RacingImage", canvas, null, false);
-		menu.HuntingImage = Make("HuntingImage", canvas, null, false);
-		menu.HuntingRaceImage = Make("HuntingRaceImage", canvas, null, false);
-		menu.RacingBets = Make("RacingBets", menu.RacingModule, null, false);
-		menu.HuntingBets = Make("HuntingBets", menu.HuntingModule, null, false);
-		menu.HuntingRaceBets = Make("HuntingRaceBets", menu.HuntingRaceModule, null, false);
+		Modules(menu, canvas);
 		Settings(menu.settingpanel, out menu.gamesound, out menu.bgmusic, out menu.simple, out menu.good, out menu.fantastic,
 			out menu.AutoAttack, out menu.ManualAttack, out menu.senstivity);
 		menu.gamesound.onValueChanged.AddListener(on => menu.gameSoundToggle());
@@ -131,6 +121,23 @@ public static partial class Scenes
 		look.segments = new[] { new BendingSegment { firstTransform = neck.transform, lastTransform = head.transform } };
 		look.nonAffectedJoints = new[] { new NonAffectedJoints { joint = jaw.transform, effect = 0.5f } };
 		Make("CursorHit").AddComponent<CursorHit>().headLook = look;
+	}
+
+	// The round chooser, the same in the menu and the kennel: a module for each kind of round with its
+	// bets, an image for each, and the Play button.
+	static void Modules(MonoBehaviour script, GameObject panel)
+	{
+		GameObject Hidden(string name, GameObject parent) => Make(name, parent, null, false);
+		var racing = Hidden("RacingModule", panel);
+		var hunting = Hidden("HuntingModule", panel);
+		var huntingRace = Hidden("HuntingRaceModule", panel);
+		Wire(script, new
+		{
+			PlayButton = Hidden("PlayButton", panel), RacingModule = racing, HuntingModule = hunting, HuntingRaceModule = huntingRace,
+			DefaultImage = Make("DefaultImage", panel), RacingImage = Hidden("RacingImage", panel), HuntingImage = Hidden("HuntingImage", panel),
+			HuntingRaceImage = Hidden("HuntingRaceImage", panel), RacingBets = Hidden("RacingBets", racing), HuntingBets = Hidden("HuntingBets", hunting),
+			HuntingRaceBets = Hidden("HuntingRaceBets", huntingRace),
+		});
 	}
 
 	// The settings panel's toggles and sensitivity slider.
@@ -195,18 +202,7 @@ public static partial class Scenes
 		kennel.Betpopup = Make("Betpopup", canvas, null, false);
 		kennel.Dogpopup = Make("Dogpopup", canvas, null, false);
 		foreach (var popup in new[] { kennel.Buypopup, kennel.Betpopup, kennel.Dogpopup }) popup.AddComponent<Animator>();
-		var panel = kennel.GameplayTypePanel;
-		kennel.PlayButton = Make("PlayButton", panel, null, false);
-		kennel.RacingModule = Make("RacingModule", panel, null, false);
-		kennel.HuntingModule = Make("HuntingModule", panel, null, false);
-		kennel.HuntingRaceModule = Make("HuntingRaceModule", panel, null, false);
-		kennel.DefaultImage = Make("DefaultImage", panel);
-		kennel.RacingImage = Make("RacingImage", panel, null, false);
-		kennel.HuntingImage = Make("HuntingImage", panel, null, false);
-		kennel.HuntingRaceImage = Make("HuntingRaceImage", panel, null, false);
-		kennel.RacingBets = Make("RacingBets", kennel.RacingModule, null, false);
-		kennel.HuntingBets = Make("HuntingBets", kennel.HuntingModule, null, false);
-		kennel.HuntingRaceBets = Make("HuntingRaceBets", kennel.HuntingRaceModule, null, false);
+		Modules(kennel, kennel.GameplayTypePanel);
 		kennel.totalCoins = Add<Text>("TotalCoins", canvas);
 
 		// Seven dogs in their pens, each with a door, a price or upgrade panel and feature sliders.
