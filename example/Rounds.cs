@@ -247,7 +247,6 @@ public static partial class Scenes
 		player.distancepoints = round.distancePoints;
 
 		// The four opponents, each in its own slot.
-		var hitSounds = hitSound;
 		for (int a = 0; a < 4; a++)
 		{
 			int k = a + 1;
@@ -268,8 +267,7 @@ public static partial class Scenes
 			dog.dog = Make("AIParticle", ai, "AIDog" + k + "Particle");
 			var bump = Make("Dog" + k + "Hitted", ai);
 			Box(bump, new Vector3(0.6f, 1f, 1.4f));
-			var hitted = (MonoBehaviour)bump.AddComponent(System.Type.GetType("Dog" + k + "Hitted, Assembly-CSharp"));
-			hitted.GetType().GetField("hitsound").SetValue(hitted, hitSounds);
+			Wire((MonoBehaviour)bump.AddComponent(System.Type.GetType("Dog" + k + "Hitted, Assembly-CSharp")), new { hitsound = hitSound });
 			dog.deadRabbit = Make("DeadRabbit", ai, null, false);
 			dog.CycledeadRabbit = Make("CycleDeadRabbit", dog.CycleAIDog, null, false);
 			dog.WinActionCamera = Make("WinActionCamera", ai, null, false);

@@ -1,4 +1,3 @@
-using System.Linq;
 using SpeederRunGame;
 using UnityEngine;
 using UnityEngine.UI;
