@@ -402,6 +402,12 @@ public static partial class Scenes
 		hurdleSpline.gameObject.AddComponent<HurdlesSpawner>().itemsToSpawn = new[] { hurdleSet };
 		Box(hurdleSpline.gameObject, new Vector3(0.5f, 0.5f, 0.5f));
 
+		foreach (var side in new[] { -5.5f, 5.5f })
+		{
+			var wall = Make("Wall", null, "wall");
+			wall.transform.position = new Vector3(side, 0f, 95f);
+			Box(wall, new Vector3(4f, 3f, 210f), false);
+		}
 		var cart = Make("MovingCart");
 		cart.transform.position = new Vector3(8f, 0f, 20f);
 		var cartTarget = Make("CartTarget");

@@ -60,11 +60,6 @@ public class ControlTests
 		Assert.True(SRGGameController.moveSpeed > 6f);
 		play.Do("RacingGameplayController.RunFastPointerUp", "wait 0.1");
 		Assert.Equal(6f, SRGGameController.moveSpeed);
-		play.Do("tilt 1 0 0", "wait 1", "tilt 0 0 0");
-		float turned = rig.eulerAngles.y;
-		Assert.InRange(turned, 44f, 47f);
-		play.Do("ButtonController.TurnLeftPointerDown", "wait 1", "ButtonController.TurnLeftPointerUp");
-		Assert.InRange(rig.eulerAngles.y, turned - 16f, turned - 14f);
 
 		PlayerPrefs.SetString("Controller", "Gamepad");
 		play.Do("wait 0.1", "button A_Button");
@@ -73,6 +68,16 @@ public class ControlTests
 		Assert.Equal(3f, SRGGameController.moveSpeed);
 		play.Do("release X_Button", "wait 0.1");
 		Assert.Equal(6f, SRGGameController.moveSpeed);
+
+		PlayerPrefs.SetString("Controller", "tilt");
+		play.Do("tilt 1 0 0", "wait 1", "tilt 0 0 0");
+		float turned = rig.eulerAngles.y;
+		Assert.InRange(turned, 44f, 47f);
+		play.Do("ButtonController.TurnLeftPointerDown", "wait 1", "ButtonController.TurnLeftPointerUp");
+		Assert.InRange(rig.eulerAngles.y, turned - 16f, turned - 14f);
+		play.Do("wait 1");
+		Assert.True(Play.Get<PlayerDogController>("PlayerRig").hittedToWall);
+		Assert.Equal(3f, SRGGameController.moveSpeed);
 		play.Clean();
 	}
 }

@@ -30,8 +30,9 @@ public class RaceTests
 		int shown = int.Parse(GameObject.Find("totalCoins").GetComponent<Text>().text);
 		Assert.InRange(shown, System.Math.Min(500, 500 + pay + coins), System.Math.Max(500, 500 + pay + coins));
 		Assert.StartsWith("Restart In", Play.Get<Text>("CountDownRestart").text);
+		var finished = Race;
 		play.Do("wait 10");
-		Assert.Equal(0f, Play.Get<Slider>("DistanceMeter").value);
+		Assert.NotSame(finished, Race);
 		play.Clean();
 	}
 
