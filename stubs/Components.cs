@@ -75,8 +75,6 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Host.Raycast(ray, out hitInfo, float.PositiveInfinity);
 	}
 
-	public enum ForceMode { Force, Impulse }
-
 	public class Rigidbody : Component
 	{
 		public float mass = 1f;
@@ -98,7 +96,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) => parameters[name] = value;
 		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 		public void SetTrigger(string name) => parameters[name] = "trigger";
-		public void ResetTrigger(string name) => parameters.Remove(name);
 		public IEnumerable<string> Describe() => parameters.Select(p => p.Key + "=" + p.Value);
 	}
 

@@ -61,7 +61,7 @@ namespace UnityEngine
 		/// <summary>Loads a scene now: the old scene's objects go and the registered builder makes the new one.</summary>
 		public static void LoadScene(int buildIndex)
 		{
-			foreach (var g in objects.Where(g => !g.keep && !g.asset && g.transform.parent == null).ToList()) Kill(g);
+			foreach (var g in objects.Where(g => !g.asset && g.transform.parent == null).ToList()) Kill(g);
 			objects.RemoveAll(g => g.destroyed);
 			touching.Clear();
 			ActiveScene = new Scene(scenes[buildIndex].name, buildIndex);
@@ -243,7 +243,7 @@ namespace UnityEngine
 		}
 
 		// Copies an object with its children and components; references into the copied tree point into the copy.
-		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -255,7 +255,8 @@ namespace UnityEngine
 			foreach (var pair in map.ToList())
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
 			copy.transform.SetParent(null, true);
-			if (position.HasValue) { copy.transform.position = position.Value; copy.transform.rotation = rotation.Value; }
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			Awaken(copy);
 			return original is Component c ? (Object)map[c] : copy;
 		}

@@ -23,9 +23,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) => Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Host.Destroy(obj, t); }
-		public static void DontDestroyOnLoad(Object obj) { if (obj is GameObject g) g.keep = true; else if (obj is Component c) c.gameObject.keep = true; }
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Host.Instantiate(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
 			(T)Host.Instantiate(original, position, rotation);
 	}
@@ -33,12 +31,11 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool asset, keep;
+		internal bool asset;
 		bool active = true;
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -52,7 +49,6 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value)
 		{
@@ -120,10 +116,8 @@ namespace UnityEngine
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
-		public bool CompareTag(string t) => gameObject.tag == t;
 	}
 
 	public class Behaviour : Component
@@ -134,7 +128,6 @@ namespace UnityEngine
 			get => _enabled;
 			set { _enabled = value; if (value && this is MonoBehaviour && gameObject != null && gameObject.activeInHierarchy) Host.Awaken(gameObject); }
 		}
-		public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
 	}
 
 	public enum Space { World, Self }
@@ -174,15 +167,12 @@ namespace UnityEngine
 			set => localRot = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;
 
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * p;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-		public Vector3 InverseTransformPoint(Vector3 p) => Quaternion.Inverse(rotation) * (p - position);
 
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
 		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
@@ -220,6 +210,5 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.Runs(routine));
 		public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(this, c => c == routine);
 		public void StopAllCoroutines() => Host.StopCoroutines(this, c => true);
-		public static void print(object message) => Debug.Log(message);
 	}
 }
