@@ -18,7 +18,7 @@ public static partial class Scenes
 	class Round
 	{
 		public int scene;
-		public GameObject ui, rig, bunny, finishCanvas, arrow;
+		public GameObject rig, arrow;
 		public PlayerDogController player;
 		public AIDogsRunning[] ai = new AIDogsRunning[4];
 		public Transform[] distancePoints;
@@ -53,7 +53,7 @@ public static partial class Scenes
 		var race = scene == 2 ? Make("RacingGameplayController").AddComponent<RacingGameplayController>() : null;
 		var hunt = scene == 2 ? null : Make(scene == 3 ? "HuntingGameplayController" : "HuntingRaceGameplayController").AddComponent<HuntingGameplayController>();
 		MonoBehaviour controller = race != null ? race : hunt;
-		var ui = round.ui = Make(scene == 3 ? "VR_CanvasHunting" : "VR_Canvas");
+		var ui = Make(scene == 3 ? "VR_CanvasHunting" : "VR_Canvas");
 		var hud = Make("HUD");
 		Add<Text>("Timer", hud).tag = "Timer";
 		Add<Text>("LevelScore", hud).tag = "LevelScore";
@@ -103,7 +103,7 @@ public static partial class Scenes
 		var bunnyHuntedPopup = G("BunnyHuntedPopup", false);
 		var speedParticle = Host.Prefab(Make("SpeedParticle"));
 
-		Track(round, race, hunt, particle, camera, follow, ui, hud, boostPopup, comboPopup, bunnyHuntedPopup, speedParticle);
+		Track(round, hunt, particle, camera, follow, ui, hud, boostPopup, comboPopup, bunnyHuntedPopup, speedParticle);
 		Course(round, race, hunt);
 		dogs.AIDog1 = new[] { round.ai[0].gameObject };
 		dogs.AIDog2 = new[] { round.ai[1].gameObject };
@@ -135,7 +135,7 @@ public static partial class Scenes
 
 	// The start point with the player's rig, the opponents, the rabbit, the distance points, the
 	// win points and the finish, and the spawners on their splines.
-	static void Track(Round round, RacingGameplayController race, HuntingGameplayController hunt, GameObject particle, GameObject camera,
+	static void Track(Round round, HuntingGameplayController hunt, GameObject particle, GameObject camera,
 		SmoothFollow follow, GameObject ui, GameObject hud, GameObject boostPopup, GameObject comboPopup, GameObject bunnyHuntedPopup, GameObject speedParticle)
 	{
 		var jumpSound = Sound("JumpSound");
@@ -143,7 +143,7 @@ public static partial class Scenes
 		var pickupSound = Sound("PickupSound");
 
 		// The rabbit rides the bunny's spline ahead of the dogs; each opponent chases a point beside it.
-		var bunny = round.bunny = Make("bunny", null, "Enemy");
+		var bunny = Make("bunny", null, "Enemy");
 		bunny.transform.position = new Vector3(0f, 0f, 4f);
 		var body = Make("Rabbit", bunny);
 		var rabbit = body.AddComponent<RabbitScript>();
@@ -304,7 +304,7 @@ public static partial class Scenes
 	{
 		var pickupSound = Sound("PickupSound");
 		var coinParticle = Host.Prefab(Make("CoinParticle"));
-		round.finishCanvas = Make("Canvas");
+		var finishCanvas = Make("Canvas");
 		var winPoints = (round.scene == 3 ? new int[0] : new[] { 5, 8, 10, 12 }).Select(p =>
 		{
 			var point = Make("WinPoint" + p, null, null, false);
@@ -316,7 +316,7 @@ public static partial class Scenes
 			win.AIDog1 = new[] { round.ai[0] }; win.AIDog2 = new[] { round.ai[1] }; win.AIDog3 = new[] { round.ai[2] }; win.AIDog4 = new[] { round.ai[3] };
 			win.player = round.player;
 			win.DirectionalArrow = round.arrow;
-			win.Canvas = round.finishCanvas;
+			win.Canvas = finishCanvas;
 			var finish = Make("Finish", point, "FinishPoint");
 			finish.transform.localPosition = new Vector3(0f, 0f, 3f);
 			Box(finish, new Vector3(20f, 4f, 0.5f));
