@@ -28,7 +28,7 @@ namespace UnityEngine
 		static readonly List<Timer> invokes = new List<Timer>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static List<(Collider, Collider)> touching = new List<(Collider, Collider)>();
 		static int pendingScene = -1;
 		static AsyncOperation pendingOperation;
 		static bool building;
@@ -333,18 +333,20 @@ namespace UnityEngine
 		{
 			var live = Live<Collider>().Where(c => c.enabled).ToArray();
 			var bounds = live.Select(c => c.bounds).ToArray();
-			var now = new HashSet<(Collider, Collider)>();
+			var now = new List<(Collider, Collider)>();
 			for (int i = 0; i < live.Length; i++)
 				for (int j = i + 1; j < live.Length; j++)
 					if ((live[i].isTrigger || live[j].isTrigger) && live[i].gameObject != live[j].gameObject && bounds[i].Intersects(bounds[j]))
 						now.Add((live[i], live[j]));
-			foreach (var p in now.Where(p => !touching.Contains(p)).ToList())
+			var before = new HashSet<(Collider, Collider)>(touching);
+			var after = new HashSet<(Collider, Collider)>(now);
+			foreach (var p in now.Where(p => !before.Contains(p)))
 			{
 				if (!p.Item1.enabled || !p.Item2.enabled || p.Item1.destroyed || p.Item2.destroyed) continue;
 				Trigger(p.Item1, p.Item2, "OnTriggerEnter");
 				Trigger(p.Item2, p.Item1, "OnTriggerEnter");
 			}
-			foreach (var p in touching.Where(p => !now.Contains(p)))
+			foreach (var p in touching.Where(p => !after.Contains(p)))
 				if (p.Item1 && p.Item2 && p.Item1.enabled && p.Item2.enabled && p.Item1.gameObject.activeInHierarchy && p.Item2.gameObject.activeInHierarchy)
 				{
 					Trigger(p.Item1, p.Item2, "OnTriggerExit");
