@@ -18,8 +18,16 @@ public class ControlTests
 		play.Do("wait 1.5");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Play.Active("ResumeDelayText_L"));
-		play.Do("RacingGameplayController.setting");
+		play.Do("RacingGameplayController.setting", "GameSoundToggle.Click", "SenstivitySlider.Drag 0.7",
+			"RacingGameplayController.gameQuality 1", "RacingGameplayController.ChangeController 2", "RacingGameplayController.AutoAttackToggle 2");
 		Assert.True(Play.Active("settingpanel"));
+		Assert.Equal(0, Play.Int("Sound"));
+		Assert.False(Play.Get<Toggle>("GameSoundToggle").isOn);
+		Assert.Equal(0.7f, PlayerPrefs.GetFloat("Senstivity"));
+		Assert.Equal(2, Play.Int("GameQuality"));
+		Assert.Equal("Touch", PlayerPrefs.GetString("Controller"));
+		Assert.True(Play.Active("TouchSelected"));
+		Assert.Equal(0, Play.Int("AutoAttack"));
 		play.Do("RacingGameplayController.resume 2", "RacingGameplayController.quitgame");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Active("quitpanel"));
