@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal Func<bool> ready;
-		internal int frame;
 		internal bool done;
 		internal bool Runs(IEnumerator e) => stack.Contains(e);
 	}
@@ -58,10 +57,10 @@ namespace UnityEngine
 			QualitySettings.SetQualityLevel(0);
 		}
 
-		/// <summary>Loads a scene now: the old scene's objects go and the registered builder makes the new one.</summary>
+		/// <summary>Loads a scene now: the old scene's objects and prefabs go and the registered builder makes the new one.</summary>
 		public static void LoadScene(int buildIndex)
 		{
-			foreach (var g in objects.Where(g => !g.asset && g.transform.parent == null).ToList()) Kill(g);
+			foreach (var g in objects.Where(g => g.transform.parent == null).ToList()) Kill(g);
 			objects.RemoveAll(g => g.destroyed);
 			touching.Clear();
 			ActiveScene = new Scene(scenes[buildIndex].name, buildIndex);
@@ -178,7 +177,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour s, IEnumerator routine)
 		{
-			var c = new Coroutine { owner = s, frame = frameCount };
+			var c = new Coroutine { owner = s };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Step(c);
