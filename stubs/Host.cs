@@ -161,8 +161,6 @@ namespace UnityEngine
 
 		internal static void AddInvoke(MonoBehaviour s, string method, float time, float repeat) =>
 			invokes.Add(new Timer { owner = s, method = method, at = Time.time + time, repeat = repeat });
-		internal static void CancelInvoke(MonoBehaviour s, string method) => invokes.RemoveAll(t => t.owner == (object)s && (method == null || t.method == method));
-		internal static bool IsInvoking(MonoBehaviour s, string method) => invokes.Any(t => t.owner == (object)s && t.method == method);
 
 		static void RunInvokes()
 		{

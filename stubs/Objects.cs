@@ -78,15 +78,14 @@ namespace UnityEngine
 			}
 			return default;
 		}
-		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-		public T GetComponentInChildren<T>(bool includeInactive)
+		public T GetComponentInChildren<T>()
 		{
-			if (!includeInactive && !activeInHierarchy) return default;
+			if (!activeInHierarchy) return default;
 			T c = GetComponent<T>();
 			if (c != null) return c;
 			foreach (Transform child in transform)
 			{
-				c = child.gameObject.GetComponentInChildren<T>(includeInactive);
+				c = child.gameObject.GetComponentInChildren<T>();
 				if (c != null) return c;
 			}
 			return default;
@@ -150,7 +149,6 @@ namespace UnityEngine
 			p?.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
@@ -202,13 +200,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time, -1f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Host.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => Host.CancelInvoke(this, methodName);
-		public bool IsInvoking(string methodName) => Host.IsInvoking(this, methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 		public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.Runs(routine));
-		public void StopCoroutine(Coroutine routine) => Host.StopCoroutines(this, c => c == routine);
-		public void StopAllCoroutines() => Host.StopCoroutines(this, c => true);
 	}
 }

@@ -16,8 +16,8 @@ namespace UnityEngine
 		internal static void Reset() { time = 0f; realtimeSinceStartup = 0f; timeScale = 1f; }
 	}
 
-	public enum KeyCode { None, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, Space }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Escape, UpArrow, DownArrow }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
