@@ -11,7 +11,7 @@ using UnityStandardAssets.Utility;
 public static partial class Scenes
 {
 	// The track runs along +z; the player's lane is x = 0 and the opponents' lanes lie beside it.
-	const float PointGap = 12f;
+	const float PointGap = 24f;
 	static readonly float[] Lanes = { -1.2f, 1.2f, -2.4f, 2.4f };
 
 	// Parts that the scripts of one scene share.
@@ -82,7 +82,7 @@ public static partial class Scenes
 		var pause = G("pausepanel", false);
 		var quit = G("quitpanel", false);
 		var setting = G("settingpanel", false);
-		Settings(setting, out var sound, out var music, out var simple, out var good, out var fantastic, out var autoAttack, out var manualAttack, out var sensitivity);
+		Settings(controller, setting, out var sound, out var music, out var simple, out var good, out var fantastic, out var autoAttack, out var manualAttack, out var sensitivity);
 		var booster = Add<Slider>("Booster", hud);
 		booster.value = 1f;
 		var boostBtn = Add<Button>("BoostButton", hud);
@@ -128,9 +128,6 @@ public static partial class Scenes
 			senstivity = sensitivity, Booster = booster, boostBtn = boostBtn, autoattackbtn = Add<Button>("AttackButton", hud, false),
 			simple, good, fantastic, gamesound = sound, bgmusic = music, AutoAttack = autoAttack, ManualAttack = manualAttack,
 		});
-		sound.onValueChanged.AddListener(on => controller.SendMessage("gameSoundToggle"));
-		music.onValueChanged.AddListener(on => controller.SendMessage("bgmusicToggle"));
-		sensitivity.onValueChanged.AddListener(v => controller.SendMessage("ChangeSenstivity"));
 	}
 
 	// The start point with the player's rig, the opponents, the rabbit, the distance points, the
@@ -162,7 +159,7 @@ public static partial class Scenes
 		rabbit.HuntingGameplay = hunt;
 
 		// The player's rig: seven dogs, each a simple and a cycle model.
-		var start = Make("StartPoint0");
+		var start = Make("StartPoint0", null, null, false);
 		var rig = round.rig = Make("PlayerRig", start, "PlayerController");
 		var player = round.player = rig.AddComponent<PlayerDogController>();
 		player.srgcontroller = rig.AddComponent<SRGGameController>();
@@ -324,7 +321,7 @@ public static partial class Scenes
 			return point;
 		}).ToArray();
 		var destroyer = Make("SpawnerDestroy", null, null, round.scene != 3);
-		destroyer.transform.position = new Vector3(0f, 0f, 4 * PointGap);
+		destroyer.transform.position = new Vector3(0f, 0f, 5 * PointGap - 4f);
 		Box(destroyer, new Vector3(20f, 4f, 0.5f));
 		destroyer.AddComponent<RaceWinController>();
 
@@ -367,11 +364,12 @@ public static partial class Scenes
 		mover.point2.transform.localPosition = new Vector3(3f, 0f, -1.5f);
 		Host.Prefab(hurdleSet);
 
-		// A spline carries each spawner ahead of the dogs; five lanes each.
+		// A spline carries each spawner ahead of the dogs; five lanes each. The splines wait under the
+		// start point, which the controller switches on once it has set the spawners' timings.
 		// Each spline starts far enough behind to pass the dogs just before its first drop.
 		splineMove Spline(string name, float z, string tag = null)
 		{
-			var spline = Make(name, null, tag).AddComponent<splineMove>();
+			var spline = Make(name, round.rig.transform.parent.gameObject, tag).AddComponent<splineMove>();
 			spline.transform.position = new Vector3(0f, 0f, z);
 			return spline;
 		}
@@ -392,12 +390,11 @@ public static partial class Scenes
 			active.SpawnerBackups = Enumerable.Range(0, 5).Select(i => Lane(i, active.gameObject, false).transform).ToArray();
 			return active;
 		}
-		bool racing = round.scene == 2;
-		var coinSpline = round.scene == 3 ? null : Spline("CoinSpline0", racing ? -39f : -52f);
+		var coinSpline = round.scene == 3 ? null : Spline("CoinSpline0", -36f);
 		if (coinSpline != null) Lanes5(coinSpline, "CoinSpawner", g => { var c = g.AddComponent<CoinSpawner>(); c.itemsToSpawn = coins; return c; }, null);
-		var pickupSpline = Spline("PickupSpline0", racing ? -47f : -48f);
+		var pickupSpline = Spline("PickupSpline0", -48f);
 		Lanes5(pickupSpline, "PickUpSpawner", g => { var c = g.AddComponent<PickUpSpawner>(); c.itemsToSpawn = pickups; return c; }, "PickupSpawner");
-		var hurdleSpline = Spline("HurdlesSpline0", racing ? -48f : -40f, "HurdleSpawner");
+		var hurdleSpline = Spline("HurdlesSpline0", round.scene == 3 ? -30f : -48f, "HurdleSpawner");
 		hurdleSpline.transform.position += new Vector3(Lanes[1], 0f, 0f);
 		hurdleSpline.gameObject.AddComponent<HurdlesSpawner>().itemsToSpawn = new[] { hurdleSet };
 		Box(hurdleSpline.gameObject, new Vector3(0.5f, 0.5f, 0.5f));

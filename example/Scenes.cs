@@ -95,11 +95,8 @@ public static partial class Scenes
 		menu.ComingSoonPopup = Make("ComingSoonPopup", canvas, null, false);
 		menu.ComingSoonPopup.AddComponent<Animator>();
 		Modules(menu, canvas);
-		Settings(menu.settingpanel, out menu.gamesound, out menu.bgmusic, out menu.simple, out menu.good, out menu.fantastic,
+		Settings(menu, menu.settingpanel, out menu.gamesound, out menu.bgmusic, out menu.simple, out menu.good, out menu.fantastic,
 			out menu.AutoAttack, out menu.ManualAttack, out menu.senstivity);
-		menu.gamesound.onValueChanged.AddListener(on => menu.gameSoundToggle());
-		menu.bgmusic.onValueChanged.AddListener(on => menu.bgmusicToggle());
-		menu.senstivity.onValueChanged.AddListener(v => menu.ChangeSenstivity());
 
 		foreach (var levels in new[] { "RacingLevels", "HuntingLevels", "HuntingRaceLevels" })
 			LevelSelect(levels, canvas);
@@ -140,8 +137,9 @@ public static partial class Scenes
 		});
 	}
 
-	// The settings panel's toggles and sensitivity slider.
-	static void Settings(GameObject panel, out Toggle sound, out Toggle music, out Toggle simple, out Toggle good, out Toggle fantastic,
+	// The settings panel's toggles and sensitivity slider, which call the script's methods as their On Value
+	// Changed events would. The quality toggles, and the attack toggles, each form one toggle group.
+	static void Settings(MonoBehaviour script, GameObject panel, out Toggle sound, out Toggle music, out Toggle simple, out Toggle good, out Toggle fantastic,
 		out Toggle autoAttack, out Toggle manualAttack, out Slider sensitivity)
 	{
 		Toggle On(string name) { var t = Add<Toggle>(name, panel); t.isOn = true; return t; }
@@ -154,6 +152,21 @@ public static partial class Scenes
 		manualAttack = Add<Toggle>("ManualAttackToggle", panel);
 		sensitivity = Add<Slider>("SenstivitySlider", panel);
 		sensitivity.value = 0.5f;
+		sound.onValueChanged.AddListener(on => script.SendMessage("gameSoundToggle"));
+		music.onValueChanged.AddListener(on => script.SendMessage("bgmusicToggle"));
+		sensitivity.onValueChanged.AddListener(v => script.SendMessage("ChangeSenstivity"));
+		void Group(string method, params Toggle[] toggles)
+		{
+			var group = panel.AddComponent<ToggleGroup>();
+			for (int i = 0; i < toggles.Length; i++)
+			{
+				int choice = i + 1;
+				toggles[i].group = group;
+				toggles[i].onValueChanged.AddListener(on => { if (on) script.SendMessage(method, choice); });
+			}
+		}
+		Group("gameQuality", simple, good, fantastic);
+		Group("AutoAttackToggle", autoAttack, manualAttack);
 	}
 
 	static void LevelSelect(string name, GameObject canvas)

@@ -312,7 +312,7 @@ public class PlayerDogController : MonoBehaviour
                 }
 
 
-                if (Input.acceleration.z <= -0.4f)
+                if (Input.acceleration.z <= -0.4f && PlayerPrefs.GetString("Controller") == "tilt")
                 {
                     if (speedbooster)
                     {

@@ -1,4 +1,4 @@
-// Stand-in of UnityEngine.UI: Text, Image, Button, Slider and Toggle hold their values. A toggle or
+// Stand-in of UnityEngine.UI: Text, Image, Button, Slider, Toggle and ToggleGroup hold their values. A toggle or
 // slider that changes calls its listeners, as the inspector's On Value Changed does; Click and Drag
 // are the host's taps.
 using System;
@@ -20,12 +20,27 @@ namespace UnityEngine.UI
 	public class Selectable : MonoBehaviour { public bool interactable = true; }
 	public class Button : Selectable { }
 
+	// Turning one toggle of a group on turns the others off; a tap does not turn off the one that is on.
+	public class ToggleGroup : MonoBehaviour { internal readonly List<Toggle> toggles = new List<Toggle>(); }
+
 	public class Toggle : Selectable
 	{
 		bool on;
+		ToggleGroup inGroup;
 		[NonSerialized] public ValueChanged<bool> onValueChanged = new ValueChanged<bool>();
-		public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
-		void Click() { if (interactable) isOn = !isOn; }
+		public ToggleGroup group { get => inGroup; set { inGroup = value; value.toggles.Add(this); } }
+		public bool isOn
+		{
+			get => on;
+			set
+			{
+				if (on == value) return;
+				on = value;
+				if (on && group != null) foreach (var t in group.toggles) if (t != this) t.isOn = false;
+				onValueChanged.Invoke(value);
+			}
+		}
+		void Click() { if (interactable && !(on && group != null)) isOn = !isOn; }
 	}
 
 	public class Slider : Selectable

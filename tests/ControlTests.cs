@@ -19,7 +19,7 @@ public class ControlTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Play.Active("ResumeDelayText_L"));
 		play.Do("RacingGameplayController.setting", "GameSoundToggle.Click", "SenstivitySlider.Drag 0.7",
-			"RacingGameplayController.gameQuality 1", "RacingGameplayController.ChangeController 2", "RacingGameplayController.AutoAttackToggle 2");
+			"SimpleToggle.Click", "RacingGameplayController.ChangeController 2", "ManualAttackToggle.Click");
 		Assert.True(Play.Active("settingpanel"));
 		Assert.Equal(0, Play.Int("Sound"));
 		Assert.False(Play.Get<Toggle>("GameSoundToggle").isOn);
@@ -28,6 +28,7 @@ public class ControlTests
 		Assert.Equal("Touch", PlayerPrefs.GetString("Controller"));
 		Assert.True(Play.Active("TouchSelected"));
 		Assert.Equal(0, Play.Int("AutoAttack"));
+		Assert.False(Play.Get<Toggle>("FantasticToggle").isOn || Play.Get<Toggle>("AutoAttackToggle").isOn);
 		play.Do("RacingGameplayController.resume 2", "RacingGameplayController.quitgame");
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Active("quitpanel"));
@@ -64,9 +65,20 @@ public class ControlTests
 		Assert.True(touchcontrolScript.jump);
 		play.Do("wait 1", "tilt 0 0 -0.5");
 		Assert.Equal(3f, SRGGameController.moveSpeed);
-		play.Do("tilt 0 0 0", "RacingGameplayController.RunFastPointerDown", "wait 0.5");
+		play.Do("tilt 0 0 0", "wait 0.1");
+		Assert.Equal(6f, SRGGameController.moveSpeed);
+		play.Do("RacingGameplayController.RunFastPointerDown", "wait 0.5");
 		Assert.True(SRGGameController.moveSpeed > 6f);
 		play.Do("RacingGameplayController.RunFastPointerUp", "wait 0.1");
+		Assert.Equal(6f, SRGGameController.moveSpeed);
+
+		// With touch controls the tilt neither slows nor restores; the RunSlow button does.
+		PlayerPrefs.SetString("Controller", "Touch");
+		play.Do("tilt 0 0 -0.5", "wait 0.1");
+		Assert.Equal(6f, SRGGameController.moveSpeed);
+		play.Do("RacingGameplayController.RunSlowPointerDown", "tilt 0 0 0", "wait 0.1");
+		Assert.Equal(3f, SRGGameController.moveSpeed);
+		play.Do("RacingGameplayController.RunSlowPointerUp", "wait 0.1");
 		Assert.Equal(6f, SRGGameController.moveSpeed);
 
 		PlayerPrefs.SetString("Controller", "Gamepad");

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -35,21 +36,29 @@ public class MenuTests
 		var play = new Play();
 		play.Do("wait 0.1", "MainMenuScript.setting");
 		Assert.True(Play.Get<Blur>("MainCamera").enabled);
-		play.Do("GameSoundToggle.Click", "MusicToggle.Click", "SenstivitySlider.Drag 0.9", "MainMenuScript.gameQuality 2",
-			"MainMenuScript.ChangeController 3", "MainMenuScript.AutoAttackToggle 2");
+		play.Do("GameSoundToggle.Click", "MusicToggle.Click", "SenstivitySlider.Drag 0.9", "SimpleToggle.Click",
+			"MainMenuScript.ChangeController 3", "ManualAttackToggle.Click", "ManualAttackToggle.Click");
 		Assert.Equal(0, Play.Int("Sound"));
 		Assert.Equal(0, Play.Int("Music"));
 		Assert.Equal(0.9f, PlayerPrefs.GetFloat("Senstivity"));
-		Assert.Equal(3, Play.Int("GameQuality"));
-		Assert.Equal(3, QualitySettings.GetQualityLevel());
+		Assert.Equal(2, Play.Int("GameQuality"));
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
 		Assert.Equal("Gamepad", PlayerPrefs.GetString("Controller"));
 		Assert.True(Play.Active("GamepadSelected"));
 		Assert.Equal(0, Play.Int("AutoAttack"));
+		Assert.Equal("SimpleToggle ManualAttackToggle", TogglesOn());
 		play.Do("MainMenuScript.back 1", "wait 1.1");
 		Assert.False(Play.Get<Blur>("MainCamera").enabled);
 		Assert.False(Play.Active("settingpanel"));
+		Host.LoadScene(0);
+		play.Do("wait 0.1");
+		Assert.Equal("SimpleToggle ManualAttackToggle", TogglesOn());
 		play.Clean();
 	}
+
+	// The quality and attack toggles that show on.
+	static string TogglesOn() => string.Join(" ", new[] { "SimpleToggle", "GoodToggle", "FantasticToggle", "AutoAttackToggle", "ManualAttackToggle" }
+		.Where(name => Play.Get<Toggle>(name).isOn));
 
 	[Theory]
 	[InlineData(1, "QuickRace", 2)]

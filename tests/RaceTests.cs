@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using SpeederRunGame;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,6 +18,8 @@ public class RaceTests
 	{
 		var play = Play.Round(2, type, 500, bet);
 		play.Do(win ? "RacingGameplayController.RunFastPointerDown" : "wait 0.1", "wait 18.5", win ? "wait 0.1" : "tilt 0 0 -0.5");
+		// A winner also takes a cycle, as an opponent that meets a pickup runs faster for the rest of the race.
+		if (win) Object.Instantiate(Play.Get<PickUpSpawner>("PickUpSpawnerLane2").itemsToSpawn[1], Host.FindAny("PlayerRig").transform.position + Vector3.forward * 2f, Quaternion.identity);
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").runNow);
 		Assert.True(Play.Get<UnityEngine.AI.NavMeshAgent>("AI1").enabled);
 		play.Until(() => Play.Int("GameOver") == 1);
@@ -37,14 +41,28 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void DistanceMeterFillsAsThePlayerRuns()
+	public void TheFirstRoundDropsItemsAheadOfTheDogsAndFillsTheMeter()
 	{
 		var play = Play.Round(2, "QuickRace");
-		play.Do("wait 22");
+		var rig = Host.FindAny("PlayerRig").transform;
+		var seen = new HashSet<GameObject>();
+		var ahead = new List<string>();
+		// Notes each new drop that lands ahead of the player's dog, until the given time.
+		bool Watch(float until)
+		{
+			foreach (var g in Host.Objects.Where(g => g.name.EndsWith("(Clone)") && seen.Add(g) && g.transform.position.z > rig.position.z + 1f))
+				ahead.Add(g.name);
+			return Time.time >= until;
+		}
+		play.Until(() => Watch(22f));
 		float early = Play.Get<Slider>("DistanceMeter").value;
-		play.Do("wait 3");
-		Assert.True(Play.Get<Slider>("DistanceMeter").value > early + 0.1f);
+		play.Until(() => Watch(25f));
+		Assert.True(Play.Get<Slider>("DistanceMeter").value > early + 0.05f);
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").currentpoint >= 1);
+		play.Until(() => Watch(31f));
+		Assert.Equal(2, ahead.Count(n => n == "HurdleSet(Clone)"));
+		Assert.True(ahead.Count(n => n == "Coin(Clone)" || n == "SmallBone(Clone)") > 5);
+		Assert.Contains(ahead, n => n == "SpeedBooster(Clone)" || n == "Cycle(Clone)");
 		play.Clean();
 	}
 

@@ -28,9 +28,9 @@ public class WorldTests
 		var coin = Object.Instantiate(Play.Get<CoinSpawner>("CoinSpawnerLane2").itemsToSpawn[0], new Vector3(30f, 0f, 0f), Quaternion.identity);
 		play.Do("wait 1");
 		Assert.Equal(100f, coin.transform.eulerAngles.y, 0);
-		play.Do("wait 59");
-		Assert.False(coin);
+		play.Until(() => Play.Int("GameOver") == 1);
 		Assert.False(Host.FindAny("DirectionalArrow"));
+		play.Until(() => !coin, 30);
 		play.Clean();
 	}
 
