@@ -78,6 +78,7 @@ public static class Player
 				case Button b: parts.Add("interactable " + b.interactable); break;
 				case Animator a: parts.Add("animator " + string.Join(" ", a.Describe())); break;
 				case Renderer r: parts.Add(c.GetType().Name + (r.enabled ? " on" : " off")); break;
+				case AudioSource a: parts.Add(a.isPlaying ? "playing" : "silent"); break;
 				case Behaviour b when !(c is MonoBehaviour) || c.GetType().Namespace != null: parts.Add(c.GetType().Name + (b.enabled ? " on" : " off")); break;
 			}
 		return string.Join(", ", parts);

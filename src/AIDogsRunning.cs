@@ -278,6 +278,8 @@ public class AIDogsRunning : MonoBehaviour
                 {
                     speedbooster = false;
                     AIDogrunNow = true;
+                    agent.speed = tempSpeed;
+                    SimpleAIDogAnim.speed = 1;
                 }
             }
 
@@ -300,8 +302,13 @@ public class AIDogsRunning : MonoBehaviour
                     CycleAIDog.SetActive(false);
                     cycleDog = false;
                     AIDogrunNow = true;
+                    agent.speed = tempSpeed;
                 }
             }
+        }
+        else if (Time.timeScale == 0)
+        {
+            GetComponent<AudioSource>().Pause();
         }
     }
 
@@ -382,10 +389,10 @@ public class AIDogsRunning : MonoBehaviour
     }
     void DisableAttackCol()
     {
-        GameObject.FindGameObjectWithTag("AIDog1Attack").GetComponent<CapsuleCollider>().enabled = false;
-        GameObject.FindGameObjectWithTag("AIDog2Attack").GetComponent<CapsuleCollider>().enabled = false;
-        GameObject.FindGameObjectWithTag("AIDog3Attack").GetComponent<CapsuleCollider>().enabled = false;
-        GameObject.FindGameObjectWithTag("AIDog4Attack").GetComponent<CapsuleCollider>().enabled = false;
+        if (this.gameObject.tag == "dog1") GameObject.FindGameObjectWithTag("AIDog1Attack").GetComponent<CapsuleCollider>().enabled = false;
+        if (this.gameObject.tag == "dog2") GameObject.FindGameObjectWithTag("AIDog2Attack").GetComponent<CapsuleCollider>().enabled = false;
+        if (this.gameObject.tag == "dog3") GameObject.FindGameObjectWithTag("AIDog3Attack").GetComponent<CapsuleCollider>().enabled = false;
+        if (this.gameObject.tag == "dog4") GameObject.FindGameObjectWithTag("AIDog4Attack").GetComponent<CapsuleCollider>().enabled = false;
     }
     public void deadbody()
     {

@@ -39,10 +39,10 @@ public class CanvasScript : MonoBehaviour
 			AIDog4 = GameObject.Find ("AI4").GetComponentInParent<AIDogsRunning> ();
 
 			// Outside the hunting scene the Canvas is hidden on each lookup pass; once hidden,
-			// GameObject.Find can no longer locate it.
+			// GameObject.Find can no longer locate it, so the one found first is kept.
 			if (activeScene.name != "GameplayHunting") 
 			{
-				canvas = GameObject.Find ("Canvas");
+				if (!canvas) canvas = GameObject.Find ("Canvas");
 				canvas.SetActive (false);
 			}
 

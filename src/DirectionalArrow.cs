@@ -25,27 +25,27 @@ public class DirectionalArrow : MonoBehaviour {
 				arrow.material.color = Color.green;
 				Vector3 targetPos = target2.transform.position;
 				targetPos.y = this.transform.position.y;
-				transform.LookAt (target2);
+				transform.LookAt (targetPos);
 			} else if (PlayerPrefs.GetInt ("RabbitHuntAIDog") == 1) {
 				arrow.material.color = Color.red;
 				Vector3 targetPos = target2.transform.position;
 				targetPos.y = this.transform.position.y;
-				transform.LookAt (target2);
+				transform.LookAt (targetPos);
 			} else {
 				Vector3 targetPos = target1.transform.position;
 				targetPos.y = this.transform.position.y;
-				transform.LookAt (target1);
+				transform.LookAt (targetPos);
 			}
 		} else if (activeScene.name=="GameplayRacing") {
 			arrow.material.color = Color.green;
 			Vector3 targetPos = target2.transform.position;
 			targetPos.y = this.transform.position.y;
-			transform.LookAt(target1);
+			transform.LookAt(targetPos);
 		} else {
 			arrow.material.color = Color.green;
 			Vector3 targetPos = target1.transform.position;
 			targetPos.y = this.transform.position.y;
-			transform.LookAt(target1);
+			transform.LookAt(targetPos);
 			if(PlayerPrefs.GetInt("RabbitHuntPlayerDog")==1|| PlayerPrefs.GetInt("RabbitHuntAIDog")==1)
 			{
 				Destroy (this.gameObject);

@@ -41,6 +41,7 @@ public class DogSelection
 	bool DogIsSelected, once;
 	int dogActiveTime, dogDeactiveTime;
 	int index = 0;
+	IEnumerator barking;
 	public int[] dogPrice;
 
 	public splineMove[] DogsSpline;
@@ -156,7 +157,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount1[PlayerPrefs.GetInt("UpgradeValue1")]);
 					PlayerPrefs.SetFloat("DalmatianSpeed", PlayerPrefs.GetFloat("DalmatianSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("DalmatianSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("DalmatianSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue1", PlayerPrefs.GetInt("UpgradeValue1") + 1);
 					Speed[0].value += 0.08f;
 					Stamina[0].value += 0.08f;
@@ -177,7 +179,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount1[PlayerPrefs.GetInt("UpgradeValue2")]);
 					PlayerPrefs.SetFloat("SheepDogSpeed", PlayerPrefs.GetFloat("SheepDogSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("SheepDogSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("SheepDogSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue2", PlayerPrefs.GetInt("UpgradeValue2") + 1);
 					Speed[1].value += 0.08f;
 					Stamina[1].value += 0.08f;
@@ -198,7 +201,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount2[PlayerPrefs.GetInt("UpgradeValue5")]);
 					PlayerPrefs.SetFloat("DobermanSpeed", PlayerPrefs.GetFloat("DobermanSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("DobermanSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("DobermanSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue5", PlayerPrefs.GetInt("UpgradeValue5") + 1);
 					Speed[2].value += 0.08f;
 					Stamina[2].value += 0.08f;
@@ -219,7 +223,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount2[PlayerPrefs.GetInt("UpgradeValue3")]);
 					PlayerPrefs.SetFloat("GermanShepheredWhiteSpeed", PlayerPrefs.GetFloat("GermanShepheredWhiteSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("GermanShepheredWhiteSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("GermanShepheredWhiteSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue3", PlayerPrefs.GetInt("UpgradeValue3") + 1);
 					Speed[3].value += 0.08f;
 					Stamina[3].value += 0.08f;
@@ -240,7 +245,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount2[PlayerPrefs.GetInt("UpgradeValue4")]);
 					PlayerPrefs.SetFloat("GermanShepheredGoldenSpeed", PlayerPrefs.GetFloat("GermanShepheredGoldenSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("GermanShepheredGoldenSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("GermanShepheredGoldenSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue4", PlayerPrefs.GetInt("UpgradeValue4") + 1);
 					Speed[4].value += 0.08f;
 					Stamina[4].value += 0.08f;
@@ -261,7 +267,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount3[PlayerPrefs.GetInt("UpgradeValue6")]);
 					PlayerPrefs.SetFloat("ChartBrownSpeed", PlayerPrefs.GetFloat("ChartBrownSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("ChartBrownSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("ChartBrownSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue6", PlayerPrefs.GetInt("UpgradeValue6") + 1);
 					Speed[5].value += 0.08f;
 					Stamina[5].value += 0.08f;
@@ -282,7 +289,8 @@ public class DogSelection
 				{
 					UpgradeCoins(UpgradeCoinsAmount3[PlayerPrefs.GetInt("UpgradeValue7")]);
 					PlayerPrefs.SetFloat("ChartBlackSpeed", PlayerPrefs.GetFloat("ChartBlackSpeed") + 0.25f);
-					PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("ChartBlackSpeed"));
+					if (PlayerPrefs.GetInt("CurrentDog") == i - 1)
+						PlayerPrefs.SetFloat("CurrentDogSpeed", PlayerPrefs.GetFloat("ChartBlackSpeed"));
 					PlayerPrefs.SetInt("UpgradeValue7", PlayerPrefs.GetInt("UpgradeValue7") + 1);
 					Speed[6].value += 0.08f;
 					Stamina[6].value += 0.08f;
@@ -322,7 +330,7 @@ public class DogSelection
 		{
 			nextbtn.interactable = false;
 			previousbtn.interactable = false;
-			StopCoroutine(dogbarking());
+			StopCoroutine(barking);
 			CamAnim.SetBool("changeDog", true);
 			Invoke("ChgangeDogFalse", 2.49f);
 			index++;
@@ -342,7 +350,7 @@ public class DogSelection
 		{
 			nextbtn.interactable = false;
 			previousbtn.interactable = false;
-			StopCoroutine(dogbarking());
+			StopCoroutine(barking);
 			CamAnim.SetBool("changeDog", true);
 			Invoke("ChgangeDogFalse", 2.49f);
 			index--;
@@ -434,7 +442,7 @@ public class DogSelection
 		}
 		nextbtn.interactable = true;
 		previousbtn.interactable = true;
-		StartCoroutine(dogbarking());
+		StartCoroutine(barking = dogbarking());
 	}
 
 	IEnumerator dogbarking()

@@ -66,7 +66,7 @@ public class HitHurdle : MonoBehaviour {
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
 					once = true;
-				} else {
+				} else if (this.gameObject.name != "pCube43") {
 					var sound = Instantiate (HitHurdleSound, this.transform.position, 
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
@@ -101,7 +101,7 @@ public class HitHurdle : MonoBehaviour {
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
 					once = true;
-				} else {
+				} else if (this.gameObject.name != "pCube43") {
 					var sound = Instantiate (HitHurdleSound, this.transform.position, 
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
@@ -136,7 +136,7 @@ public class HitHurdle : MonoBehaviour {
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
 					once = true;
-				} else {
+				} else if (this.gameObject.name != "pCube43") {
 					var sound = Instantiate (HitHurdleSound, this.transform.position, 
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
@@ -172,7 +172,7 @@ public class HitHurdle : MonoBehaviour {
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
 					once = true;
-				} else {
+				} else if (this.gameObject.name != "pCube43") {
 					var sound = Instantiate (HitHurdleSound, this.transform.position, 
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
@@ -205,7 +205,7 @@ public class HitHurdle : MonoBehaviour {
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
 					once = true;
-				} else {
+				} else if (this.gameObject.name != "pCube43") {
 					var sound = Instantiate (HitHurdleSound, this.transform.position, 
 						this.transform.rotation);
 					Destroy (sound , sound.transform.GetComponent<AudioSource> ().clip.length);
@@ -233,7 +233,7 @@ public class HitHurdle : MonoBehaviour {
 				playerdog.DogHittedToHurdle();
 			}
 			doghitted = true;
-			Invoke ("ResetDogHitted", 3f);
+			Invoke ("ResetDogHitted", 2f);
 
 		}
 		if(collidedDog.gameObject.tag=="PlayerCycleDog" && this.gameObject.name !="pCube43"){

@@ -816,9 +816,9 @@ public class HuntingGameplayController : MonoBehaviour
             int min = ((int)GameTime / 60);
             float sec = GameTime % 60;
             float hsec = (GameTime * 100) % 100;
-            // Minutes are whole, and seconds and hundredths are floats rounded by the "00" format.
-            // Example: GameTime 75.456 gives min 1, sec 15.456 and hsec 45.6, shown as "01:15.46".
-            Timer.text = string.Format("{00:00}:{01:00}.{02:00}", min, sec, hsec);
+            // Minutes, seconds and hundredths are shown whole, cut rather than rounded.
+            // Example: GameTime 75.456 gives min 1, sec 15.456 and hsec 45.6, shown as "01:15.45".
+            Timer.text = string.Format("{00:00}:{01:00}.{02:00}", min, (int)sec, (int)hsec);
         }
         // Copies the saved sensitivity into the slider every frame, so the slider always shows the
         // stored value. ChangeSenstivity writes the value back.
@@ -985,8 +985,8 @@ public class HuntingGameplayController : MonoBehaviour
             if (!ScoreCounterSound.GetComponent<AudioSource>().isPlaying)
             {
                 Debug.Log("Counting :" + counting);
+                ScoreCounterSound.GetComponent<AudioSource>().Play();
             }
-            ScoreCounterSound.GetComponent<AudioSource>().Play();
         }
         else
         {
@@ -1109,13 +1109,13 @@ public class HuntingGameplayController : MonoBehaviour
 
     /// <summary>
     /// Freezes time, opens the pause panel sliding in, and toggles the background music. Because
-    /// BackGroundMusic switches music on and off, calling pause twice without resume turns the
-    /// music back on.
+    /// BackGroundMusic switches music on and off, a pause while already paused leaves the music
+    /// alone.
     /// </summary>
     public void pause()
     {
         PlaySliderSound();
-        BackGroundMusic();
+        if (!paused) BackGroundMusic();
         pausepanel.SetActive(true);
         paused = true;
         ShowPausePanal = true;

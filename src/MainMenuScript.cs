@@ -203,7 +203,7 @@ public class MainMenuScript : MonoBehaviour
     {
         if(startGame)
         {
-            _time -= 0.02f;
+            _time -= Time.deltaTime;
             CountDown_L.text = ((int)_time).ToString();
             CountDown_R.text = ((int)_time).ToString();
             if(_time <= 1f)

@@ -408,6 +408,8 @@ public class PlayerDogController : MonoBehaviour
                 if (normalrun && !runfast && !runslow && !HittedHurdle && !HittedDog && !hittedToWall && !speedbooster && !cycleDog)
                 {
                     SimpleDogAnim[currentDog].speed = 1.25f;
+                    SimpleDogAnim[currentDog].SetBool("run", true);
+                    SimpleDogAnim[currentDog].SetBool("walk", false);
                     resetSpeed();
                 }
 
@@ -611,6 +613,10 @@ public class PlayerDogController : MonoBehaviour
                     once2 = true;
                 }
             }
+        }
+        else if (Time.timeScale == 0)
+        {
+            dogs[currentDog].GetComponent<AudioSource>().Pause();
         }
 
     }

@@ -85,7 +85,7 @@ public class RabbitScript : MonoBehaviour
                 targetSpeed = (enemy1[ActiveAIDogs.index1].GetComponent<AIDogsRunning>().agent.speed + enemy2[ActiveAIDogs.index2].GetComponent<AIDogsRunning>().agent.speed + enemy3[ActiveAIDogs.index3].GetComponent<AIDogsRunning>().agent.speed + enemy4[ActiveAIDogs.index4].GetComponent<AIDogsRunning>().agent.speed )* 0.25f;
 
 
-                transform.position = Vector3.MoveTowards(transform.position, rabbitTarget.transform.position, targetSpeed);
+                transform.position = Vector3.MoveTowards(transform.position, rabbitTarget.transform.position, targetSpeed * Time.deltaTime);
                 gameObject.transform.rotation = Quaternion.RotateTowards(transform.rotation, rabbitTarget.transform.rotation, targetSpeed);
                 RabitAnim2.SetBool("run", true);
 

@@ -596,7 +596,7 @@ public class RacingGameplayController : MonoBehaviour
             int minutes = (int)GameTime / 60;
             float seconds = GameTime % 60;
             float fraction = (GameTime * 100) % 100;
-            Timer.text = string.Format("{00:00}:{01:00}.{02:00}", minutes, seconds, fraction);//format Timer
+            Timer.text = string.Format("{00:00}:{01:00}.{02:00}", minutes, (int)seconds, (int)fraction);//format Timer
         }
 
 
@@ -729,8 +729,8 @@ public class RacingGameplayController : MonoBehaviour
             if (ScoreCounterSound.GetComponent<AudioSource>().isPlaying == false)
             {
                 Debug.Log("Counting :" + counting);
+                ScoreCounterSound.GetComponent<AudioSource>().Play();
             }
-            ScoreCounterSound.GetComponent<AudioSource>().Play();
         }
         else
         {
@@ -826,7 +826,7 @@ public class RacingGameplayController : MonoBehaviour
     public void pause()
     {
         PlaySliderSound();
-        BackGroundMusic();
+        if (paused == false) BackGroundMusic();
         Debug.Log("Interstitial Ad Pause");
 
         pausepanel.SetActive(true);

@@ -96,6 +96,7 @@ public class touchcontrolScript : MonoBehaviour
 
                                 // The bicycle jump pose is held for 0.75 s before endhighJump
                                 // resets it.
+                                CancelInvoke("endhighJump");
                                 Invoke("endhighJump", 0.75f);
                                 jump = true;
                             }
@@ -107,6 +108,7 @@ public class touchcontrolScript : MonoBehaviour
                                     Destroy(soundObject, soundObject.transform.GetComponent<AudioSource>().clip.length);
                                 }
 
+                                CancelInvoke("endhighJump");
                                 Invoke("endhighJump", 0.5f);
                                 jump = true;
                             }

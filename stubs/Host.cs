@@ -162,6 +162,8 @@ namespace UnityEngine
 		internal static void AddInvoke(MonoBehaviour s, string method, float time, float repeat) =>
 			invokes.Add(new Timer { owner = s, method = method, at = Time.time + time, repeat = repeat });
 
+		internal static void CancelInvoke(MonoBehaviour s, string method) => invokes.RemoveAll(t => t.owner == s && t.method == method);
+
 		static void RunInvokes()
 		{
 			foreach (var t in invokes.OrderBy(t => t.at).ToList())

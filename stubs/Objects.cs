@@ -200,6 +200,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => Host.AddInvoke(this, methodName, time, -1f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddInvoke(this, methodName, time, repeatRate);
+		public void CancelInvoke(string methodName) => Host.CancelInvoke(this, methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 		public void StopCoroutine(IEnumerator routine) => Host.StopCoroutines(this, c => c.Runs(routine));

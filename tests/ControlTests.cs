@@ -67,6 +67,7 @@ public class ControlTests
 		Assert.Equal(3f, SRGGameController.moveSpeed);
 		play.Do("tilt 0 0 0", "wait 0.1");
 		Assert.Equal(6f, SRGGameController.moveSpeed);
+		Assert.True(dog.GetBool("run") && !dog.GetBool("walk"));
 		play.Do("RacingGameplayController.RunFastPointerDown", "wait 0.5");
 		Assert.True(SRGGameController.moveSpeed > 6f);
 		play.Do("RacingGameplayController.RunFastPointerUp", "wait 0.1");
@@ -93,6 +94,11 @@ public class ControlTests
 		play.Do("tilt 1 0 0", "wait 1", "tilt 0 0 0");
 		float turned = rig.eulerAngles.y;
 		Assert.InRange(turned, 44f, 47f);
+		// Off the middle of the track the arrow still points level at the finish.
+		var arrow = Host.FindAny("DirectionalArrow").transform;
+		var toFinish = GameObject.FindGameObjectWithTag("FinishPoint").transform.position - arrow.position;
+		toFinish.y = 0f;
+		Assert.InRange(Vector3.Angle(arrow.forward, toFinish), 0f, 1f);
 		play.Do("ButtonController.TurnLeftPointerDown", "wait 1", "ButtonController.TurnLeftPointerUp");
 		Assert.InRange(rig.eulerAngles.y, turned - 16f, turned - 14f);
 		play.Do("wait 1");

@@ -50,8 +50,11 @@ public class KennelTests
 		Assert.Equal(PlayerPrefs.GetFloat("DalmatianSpeed"), PlayerPrefs.GetFloat("CurrentDogSpeed"));
 		Assert.Equal(0.3f + 7 * 0.08f, Play.Get<Slider>("Speed0").value, 3);
 		Assert.False(Play.Get<Button>("upgrade0").interactable);
-		PlayerPrefs.SetInt("TotalCoins", 10);
-		PlayerPrefs.SetInt("UpgradeValue2", 0);
+		// Another dog's upgrade leaves the chosen dog's speed as it is.
+		PlayerPrefs.SetInt("TotalCoins", 60);
+		play.Do("DogSelection.UpgradeDogFeatures 2");
+		Assert.Equal(10, Play.Int("TotalCoins"));
+		Assert.Equal(PlayerPrefs.GetFloat("DalmatianSpeed"), PlayerPrefs.GetFloat("CurrentDogSpeed"));
 		play.Do("DogSelection.UpgradeDogFeatures 2");
 		Assert.True(Play.Active("Buypopup"));
 		play.Clean();

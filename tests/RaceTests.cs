@@ -18,8 +18,6 @@ public class RaceTests
 	{
 		var play = Play.Round(2, type, 500, bet);
 		play.Do(win ? "RacingGameplayController.RunFastPointerDown" : "wait 0.1", "wait 18.5", win ? "wait 0.1" : "tilt 0 0 -0.5");
-		// A winner also takes a cycle, as an opponent that meets a pickup runs faster for the rest of the race.
-		if (win) Object.Instantiate(Play.Get<PickUpSpawner>("PickUpSpawnerLane2").itemsToSpawn[1], Host.FindAny("PlayerRig").transform.position + Vector3.forward * 2f, Quaternion.identity);
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").runNow);
 		Assert.True(Play.Get<UnityEngine.AI.NavMeshAgent>("AI1").enabled);
 		play.Until(() => Play.Int("GameOver") == 1);
@@ -85,6 +83,7 @@ public class RaceTests
 		Object.Instantiate(hurdle, rig.position + new Vector3(0f, 0f, 1.5f), Quaternion.identity);
 		play.Do("wait 0.2");
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").HittedHurdle);
+		Assert.True(HitHurdle.doghitted);
 		Assert.Equal(3f, SRGGameController.moveSpeed, 2);
 		play.Do("wait 1.5");
 		Drop(pickups[0]);
@@ -93,6 +92,18 @@ public class RaceTests
 		Drop(pickups[1]);
 		Assert.True(Play.Get<PlayerDogController>("PlayerRig").cycleDog);
 		Assert.Equal(9f, SRGGameController.moveSpeed, 2);
+		Assert.False(HitHurdle.doghitted);
+
+		// An opponent's booster or cycle lasts eight seconds, then it runs at its own speed again.
+		var boosted = Play.Get<AIDogsRunning>("AI1");
+		var cycling = Play.Get<AIDogsRunning>("AI2");
+		play.Do("AI1.SpeedBoosterMethod", "AI2.CycleSpeedBoosterMethod", "wait 1");
+		Assert.Equal(boosted.boosterSpeed, boosted.agent.speed);
+		Assert.Equal(cycling.cycleSpeed, cycling.agent.speed);
+		play.Until(() => boosted.boostertime <= 0 && cycling.cycletime <= 0, 8f);
+		Assert.Equal(boosted.tempSpeed, boosted.agent.speed);
+		Assert.Equal(1f, boosted.SimpleAIDogAnim.speed);
+		Assert.Equal(cycling.tempSpeed, cycling.agent.speed);
 		play.Clean();
 	}
 }
