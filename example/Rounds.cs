@@ -95,10 +95,7 @@ public static partial class Scenes
 		gamepad.racing = race;
 		gamepad.hunting = hunt;
 		var bgMusic = Make("BGmusic");
-		var track = bgMusic.AddComponent<AudioSource>();
-		track.clip = AudioClip.Create("music", 44100 * 60, 1, 44100, false);
-		track.loop = true;
-		track.Play();
+		Music(bgMusic);
 		var counter = Make("ScoreCounterSound");
 		counter.AddComponent<AudioSource>().clip = AudioClip.Create("counter", 4410, 1, 44100, false);
 		var boostPopup = G("BoostPopup", false);

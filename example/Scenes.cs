@@ -40,6 +40,16 @@ public static partial class Scenes
 		return Host.Prefab(g);
 	}
 
+	// A scene's music: a looping AudioSource that plays from the scene's load, as on awake.
+	static AudioSource Music(GameObject g)
+	{
+		var music = g.AddComponent<AudioSource>();
+		music.clip = AudioClip.Create("music", 44100 * 60, 1, 44100, false);
+		music.loop = true;
+		music.Play();
+		return music;
+	}
+
 	static GameObject[] Many(string name, int count, GameObject parent, bool active = true) =>
 		Enumerable.Range(0, count).Select(i => Make(name + i, parent, null, active)).ToArray();
 
@@ -54,7 +64,7 @@ public static partial class Scenes
 	static void MainMenu()
 	{
 		var menu = Make("MainMenuScript").AddComponent<MainMenuScript>();
-		menu.gameObject.AddComponent<AudioSource>();
+		Music(menu.gameObject);
 		var camera = Camera("MainCamera");
 		camera.transform.position = new Vector3(0f, 3f, -10f);
 		menu.VR_Camera = Make("VR_Camera", null, "MainCamera", false);
@@ -191,7 +201,7 @@ public static partial class Scenes
 	static void DogSelection()
 	{
 		var kennel = Make("DogSelection").AddComponent<DogSelection>();
-		kennel.gameObject.AddComponent<AudioSource>().enabled = false;
+		Music(kennel.gameObject).enabled = false;
 		var rig = kennel.cam = Make("CameraRig");
 		kennel.CamAnim = rig.AddComponent<Animator>();
 		kennel.MainCamera = Camera("MainCamera", rig);

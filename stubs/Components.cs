@@ -114,7 +114,7 @@ namespace UnityEngine
 		bool playing, paused;
 		float startedAt, playedBefore;
 		float Played => playedBefore + (paused ? 0f : Time.realtimeSinceStartup - startedAt);
-		public bool isPlaying => playing && !paused && (loop || clip == null || Played < clip.length);
+		public bool isPlaying => enabled && playing && !paused && (loop || clip == null || Played < clip.length);
 		public void Play() { playing = true; paused = false; playedBefore = 0f; startedAt = Time.realtimeSinceStartup; }
 		public void Pause() { if (playing && !paused) { playedBefore = Played; paused = true; } }
 		public void Stop() { playing = false; paused = false; }

@@ -40,6 +40,7 @@ public class MenuTests
 			"MainMenuScript.ChangeController 3", "ManualAttackToggle.Click", "ManualAttackToggle.Click");
 		Assert.Equal(0, Play.Int("Sound"));
 		Assert.Equal(0, Play.Int("Music"));
+		Assert.False(Play.Get<AudioSource>("MainMenuScript").isPlaying);
 		Assert.Equal(0.9f, PlayerPrefs.GetFloat("Senstivity"));
 		Assert.Equal(2, Play.Int("GameQuality"));
 		Assert.Equal(2, QualitySettings.GetQualityLevel());
