@@ -58,7 +58,7 @@ public class ActiveSpawner : MonoBehaviour
 		{
 			for (int i = 0; i <= 4; i++)
 			{
-				GameObject obj=(GameObject) Instantiate (spawnerPrefebs[i], SpawnerBackups[i].position, Quaternion.identity);
+				GameObject obj = Instantiate (spawnerPrefebs[i], SpawnerBackups[i].position, Quaternion.identity);
 				obj.transform.SetParent (this.gameObject.transform);
 				Spawner [i] = obj;
 				totalCoinSpawners += 1;
@@ -69,7 +69,7 @@ public class ActiveSpawner : MonoBehaviour
 		{
 			for (int i = 0; i <= 4; i++)
 			{
-				GameObject obj=(GameObject) Instantiate (spawnerPrefebs[i], SpawnerBackups[i].position, Quaternion.identity);
+				GameObject obj = Instantiate (spawnerPrefebs[i], SpawnerBackups[i].position, Quaternion.identity);
 				obj.transform.SetParent (this.gameObject.transform);
 				Spawner [i] = obj;
 				totalPickupSpawners += 1;

@@ -40,12 +40,12 @@ public class HurdlesSpawner : MonoBehaviour {
             // in other scenes they remain.
             if (activeScene.name == "GameplayHunting")
             {
-                GameObject item = Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+                GameObject item = Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation);
                 Destroy(item, 60);
             }
             else
             {
-                GameObject item = Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation) as GameObject; 
+                GameObject item = Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation); 
             }
         }
     }

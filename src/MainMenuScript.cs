@@ -247,7 +247,7 @@ public class MainMenuScript : MonoBehaviour
         //if sound is on, play slider sound
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject soundEffect = Instantiate(SliderSound, transform.position, transform.rotation) as GameObject;
+            GameObject soundEffect = Instantiate(SliderSound, transform.position, transform.rotation);
             Destroy(soundEffect, soundEffect.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -257,7 +257,7 @@ public class MainMenuScript : MonoBehaviour
         //if sound is on, play button sound
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject soundEffect = Instantiate(ButtonPressSound, transform.position, transform.rotation) as GameObject;
+            GameObject soundEffect = Instantiate(ButtonPressSound, transform.position, transform.rotation);
             Destroy(soundEffect, soundEffect.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -267,7 +267,7 @@ public class MainMenuScript : MonoBehaviour
         //if sound is on, play toggle sound
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject soundEffect = Instantiate(ToggleSound, transform.position, transform.rotation) as GameObject;
+            GameObject soundEffect = Instantiate(ToggleSound, transform.position, transform.rotation);
             Destroy(soundEffect, soundEffect.transform.GetComponent<AudioSource>().clip.length);
         }
     }

@@ -36,12 +36,12 @@ public class PlayerDogPerfectJump : MonoBehaviour {
 
             // The popup takes PopUpCanvas's position and rotation and is then parented to
             // VR_Canvas, so both objects must exist.
-            GameObject popUplBox = Instantiate(PerfectPopup, GameObject.Find("PopUpCanvas").transform.position, GameObject.Find("PopUpCanvas").transform.rotation) as GameObject;
+            GameObject popUplBox = Instantiate(PerfectPopup, GameObject.Find("PopUpCanvas").transform.position, GameObject.Find("PopUpCanvas").transform.rotation);
             popUplBox.transform.SetParent(GameObject.Find("VR_Canvas").transform);
             Destroy(popUplBox, 2f);
 
             // play sound here of perfect jump
-            GameObject soundObject = Instantiate(PerfectSound, transform.position, transform.rotation) as GameObject;
+            GameObject soundObject = Instantiate(PerfectSound, transform.position, transform.rotation);
             Destroy(soundObject, soundObject.GetComponent<AudioSource>().clip.length);
 
             StartCoroutine(IncreaseScore());

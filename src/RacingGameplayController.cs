@@ -179,16 +179,16 @@ public class RacingGameplayController : MonoBehaviour
         CountDown.SetActive(true);
         Invoke("HideCountDown", 5f);
         yield return new WaitForSeconds(.2f);
-        GameObject i9 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject i9 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(i9, i9.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i8 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject i8 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(i8, i8.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i7 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject i7 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(i7, i7.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i6 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject i6 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(i6, i6.transform.GetComponent<AudioSource>().clip.length);
         
     }
@@ -200,7 +200,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(ButtonPressSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(ButtonPressSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -208,7 +208,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(ToggleSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(ToggleSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -216,7 +216,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(SliderSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(SliderSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -224,7 +224,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(BoostSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(BoostSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -232,7 +232,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(LoseSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(LoseSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -240,7 +240,7 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(WinSound, transform.position, transform.rotation) as GameObject;
+            GameObject i = Instantiate(WinSound, transform.position, transform.rotation);
             Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
         }
     }

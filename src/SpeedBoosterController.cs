@@ -48,7 +48,7 @@ public class SpeedBoosterController : MonoBehaviour
     void PlayPickupSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1) {
-            GameObject soundObject = Instantiate(PickupSound, transform.position, transform.rotation) as GameObject;
+            GameObject soundObject = Instantiate(PickupSound, transform.position, transform.rotation);
             Destroy(soundObject, soundObject.transform.GetComponent<AudioSource>().clip.length);
         }
     }

@@ -90,7 +90,7 @@ public class touchcontrolScript : MonoBehaviour
                             {
                                 CycleDogAnim[currentDog].SetBool("jump", true);
                                 if (PlayerPrefs.GetInt("Sound") == 1) {
-                                    GameObject soundObject = Instantiate(jumpsound, transform.position, transform.rotation) as GameObject;
+                                    GameObject soundObject = Instantiate(jumpsound, transform.position, transform.rotation);
                                     Destroy(soundObject, soundObject.transform.GetComponent<AudioSource>().clip.length);
                                 }
 
@@ -104,7 +104,7 @@ public class touchcontrolScript : MonoBehaviour
                             {
                                 SimpleDogAnim[currentDog].SetBool("jumphigh", true);
                                 if (PlayerPrefs.GetInt("Sound") == 1) {
-                                    GameObject soundObject = Instantiate(jumpsound, transform.position, transform.rotation) as GameObject;
+                                    GameObject soundObject = Instantiate(jumpsound, transform.position, transform.rotation);
                                     Destroy(soundObject, soundObject.transform.GetComponent<AudioSource>().clip.length);
                                 }
 
