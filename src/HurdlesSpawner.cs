@@ -45,7 +45,7 @@ public class HurdlesSpawner : MonoBehaviour {
             }
             else
             {
-                GameObject item = Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation); 
+                Instantiate(itemsToSpawn[Mathf.FloorToInt(Random.Range(0, itemsToSpawn.Length))], gameObject.transform.position, gameObject.transform.rotation);
             }
         }
     }
