@@ -1039,9 +1039,9 @@ public class HuntingGameplayController : MonoBehaviour
             playerController[index].speedbooster = true;
            // The speed particles are parented to the gameplay camera so they follow the view, and
            // removed after 8 s.
-           GameObject i = Instantiate(speedParticle, MainCamera.transform.position, MainCamera.transform.rotation);
-            i.transform.SetParent(MainCamera.transform);
-            Destroy(i, 8f);
+           GameObject speedParticleEffect = Instantiate(speedParticle, MainCamera.transform.position, MainCamera.transform.rotation);
+            speedParticleEffect.transform.SetParent(MainCamera.transform);
+            Destroy(speedParticleEffect, 8f);
             useBooster = true;
         }
            

@@ -179,17 +179,17 @@ public class RacingGameplayController : MonoBehaviour
         CountDown.SetActive(true);
         Invoke("HideCountDown", 5f);
         yield return new WaitForSeconds(.2f);
-        GameObject i9 = Instantiate(CountDownSound, transform.position, transform.rotation);
-        Destroy(i9, i9.transform.GetComponent<AudioSource>().clip.length);
+        GameObject count1 = Instantiate(CountDownSound, transform.position, transform.rotation);
+        Destroy(count1, count1.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i8 = Instantiate(CountDownSound, transform.position, transform.rotation);
-        Destroy(i8, i8.transform.GetComponent<AudioSource>().clip.length);
+        GameObject count2 = Instantiate(CountDownSound, transform.position, transform.rotation);
+        Destroy(count2, count2.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i7 = Instantiate(CountDownSound, transform.position, transform.rotation);
-        Destroy(i7, i7.transform.GetComponent<AudioSource>().clip.length);
+        GameObject count3 = Instantiate(CountDownSound, transform.position, transform.rotation);
+        Destroy(count3, count3.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject i6 = Instantiate(CountDownSound, transform.position, transform.rotation);
-        Destroy(i6, i6.transform.GetComponent<AudioSource>().clip.length);
+        GameObject count4 = Instantiate(CountDownSound, transform.position, transform.rotation);
+        Destroy(count4, count4.transform.GetComponent<AudioSource>().clip.length);
         
     }
     void HideCountDown()
@@ -200,48 +200,48 @@ public class RacingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(ButtonPressSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(ButtonPressSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     void PlayToggleSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(ToggleSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(ToggleSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     void PlaySliderSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(SliderSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(SliderSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     void PlayBoostSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(BoostSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(BoostSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     void PlayLoseSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(LoseSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(LoseSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     void PlayWinSound()
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject i = Instantiate(WinSound, transform.position, transform.rotation);
-            Destroy(i, i.transform.GetComponent<AudioSource>().clip.length);
+            GameObject sound = Instantiate(WinSound, transform.position, transform.rotation);
+            Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
     // Update is called once per frame
