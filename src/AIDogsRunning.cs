@@ -159,7 +159,7 @@ public class AIDogsRunning : MonoBehaviour
 
                     if (activeScene.name == "GameplayHunting")
                     {
-                        Invoke("xyz", 2f);
+                        Invoke("EnableCanvasCollider", 2f);
                     }
                 } 
                 if (activeScene.name != "GameplayHunting")
@@ -416,7 +416,7 @@ public class AIDogsRunning : MonoBehaviour
         }
         
     }
-    void xyz()
+    void EnableCanvasCollider()
     {
         Canvas.transform.GetChild(0).gameObject.GetComponent<BoxCollider>().enabled = true;
     }

@@ -269,7 +269,7 @@ public class PlayerDogController : MonoBehaviour
 
                     if (activeScene.name == "GameplayHunting")
                     { 
-                        Invoke("xyz", 2);
+                        Invoke("EnableCanvasCollider", 2);
                     }
 
 
@@ -1010,7 +1010,7 @@ public class PlayerDogController : MonoBehaviour
 
 
 
-    void xyz()
+    void EnableCanvasCollider()
     {
         Canvas[currentDog].transform.GetChild(0).gameObject.GetComponent<BoxCollider>().enabled = true;
     }
