@@ -28,8 +28,8 @@ public class Dog1Hitted : MonoBehaviour {
                     {
                     if(PlayerPrefs.GetInt("Sound") == 1)
                     {
-                        GameObject hittJump = Instantiate(hitsound, this.transform.position, this.transform.rotation);
-                        Destroy(hittJump, hittJump.transform.GetComponentInParent<AudioSource>().clip.length);
+                        GameObject sound = Instantiate(hitsound, this.transform.position, this.transform.rotation);
+                        Destroy(sound, sound.transform.GetComponentInParent<AudioSource>().clip.length);
                     }
                     
                     this.gameObject.GetComponentInParent<Animator>().SetBool("slip", true);
