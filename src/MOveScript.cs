@@ -9,7 +9,7 @@ public class MOveScript : MonoBehaviour {
     public GameObject target;
     public bool point1;
     public bool point2;
-    Vector3 temp1;
+    Vector3 startPosition;
     
 
 	// Use this for initialization
@@ -17,7 +17,7 @@ public class MOveScript : MonoBehaviour {
 
         point1 = true;
         // Stored only once, so the return leg always heads back to where the object began.
-        temp1 = transform.position;
+        startPosition = transform.position;
 
     }
 	
@@ -38,8 +38,8 @@ public class MOveScript : MonoBehaviour {
         if (point2)
         {
             Debug.Log("Point 2");
-            gameObject.transform.position = Vector3.MoveTowards(transform.position, temp1 , 1 * Time.deltaTime);
-            if (transform.position == temp1)
+            gameObject.transform.position = Vector3.MoveTowards(transform.position, startPosition , 1 * Time.deltaTime);
+            if (transform.position == startPosition)
             {
                 point1 = true;
                 point2 = false;
